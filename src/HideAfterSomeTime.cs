@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class HideAfterSomeTime : MonoBehaviour 
+{
+	float Timer = new float();
+			
+	void Update () 
+	{
+		Timer = Timer + Time.deltaTime;
+		
+		if(Timer > 2.5f)
+		{	
+			this.gameObject.SetActive(false);
+		}
+	}
+}

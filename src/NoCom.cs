@@ -1,0 +1,7 @@
+using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
+public class NoCom : MonoBehaviour
+{
+	void Awake () {
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using GooglePlayGames;
+using GooglePlayGames.BasicApi;
+using GooglePlayGames.BasicApi.Multiplayer;
+
+public class QuitGame : MonoBehaviour {
+
+	void OnApplicationQuit () {
+		PlayGamesPlatform.Instance.SignOut();
+	}
+}

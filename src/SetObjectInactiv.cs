@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class SetObjectInactiv : MonoBehaviour {
+
+
+	public void SetInactiv()
+	{
+		gameObject.SetActive (false);
+	}
+}
