@@ -1,0 +1,19 @@
+/*
+ * Holds the two-letter region code of the system (e.g. "DE"), which Matchmaker sends to the
+ * opponent to show this player's flag. Without a region (invariant or neutral culture) it is "XX",
+ * the unknown flag.
+ */
+using UnityEngine;
+using System.Globalization;
+
+public class CountryDetection1 : MonoBehaviour {
+
+	public string countryCode;
+
+	void Awake () {
+		countryCode = RegionInfo.CurrentRegion.TwoLetterISORegionName;
+		if (countryCode.Length != 2 || countryCode == "IV") {
+			countryCode = "XX";
+		}
+	}
+}

@@ -1,0 +1,208 @@
+// Stand-in for Unity's runtime services: Time, Input, Screen, Application, Debug, PlayerPrefs, Resources, scene loading.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public static class Time
+	{
+		public static float timeScale = 1;
+		public static float deltaTime { get; private set; }
+		public static float unscaledDeltaTime { get; private set; }
+		public static float time { get; private set; }
+		public static float realtimeSinceStartup { get; private set; }
+		public static float timeSinceLevelLoad { get { return time; } }
+		public static int frameCount { get; private set; }
+		public static float fixedDeltaTime = Engine.FrameTime;
+		internal static void Advance(float step)
+		{
+			frameCount++;
+			unscaledDeltaTime = step;
+			deltaTime = step * timeScale;
+			time += deltaTime;
+			realtimeSinceStartup += step;
+		}
+		internal static void Reset() { timeScale = 1; deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = 0; frameCount = 0; }
+	}
+
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+	public struct Touch
+	{
+		public Vector2 position;
+		public Vector2 deltaPosition;
+		public TouchPhase phase;
+		public int fingerId;
+	}
+
+	public enum KeyCode { None, Escape, Space, Return, Alpha1, Alpha2, Alpha3 }
+
+	// Input as the host sets it: the mouse, keys pressed this frame and the touches of this frame.
+	public static class Input
+	{
+		public static Vector3 mousePosition;
+		static bool[] held = new bool[3], down = new bool[3], up = new bool[3];
+		static HashSet<string> keysDown = new HashSet<string>();
+		static List<Touch> touchList = new List<Touch>();
+
+		public static bool GetMouseButton(int b) { return held[b]; }
+		public static bool GetMouseButtonDown(int b) { return down[b]; }
+		public static bool GetMouseButtonUp(int b) { return up[b]; }
+		public static bool GetKeyDown(string key) { return keysDown.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key.ToString()); }
+		public static int touchCount { get { return touchList.Count; } }
+		public static Touch GetTouch(int i) { return touchList[i]; }
+		public static Touch[] touches { get { return touchList.ToArray(); } }
+
+		public static void SetMouseButton(int b, bool pressed)
+		{
+			if (pressed && !held[b]) down[b] = true;
+			if (!pressed && held[b]) up[b] = true;
+			held[b] = pressed;
+		}
+		public static void PressKey(string key) { keysDown.Add(key); }
+		public static void AddTouch(Touch t) { touchList.Add(t); }
+		internal static void EndFrame()
+		{
+			down = new bool[3];
+			up = new bool[3];
+			keysDown.Clear();
+			touchList.Clear();
+		}
+		internal static void Reset() { EndFrame(); held = new bool[3]; mousePosition = Vector3.zero; }
+	}
+
+	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+
+	public static class Screen
+	{
+		public static int width = 720;
+		public static int height = 1280;
+		public static ScreenOrientation orientation = ScreenOrientation.Portrait;
+		public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft, autorotateToLandscapeRight;
+		public static int sleepTimeout;
+	}
+
+	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+	public class AsyncOperation
+	{
+		public bool isDone { get; internal set; }
+		public float progress { get; internal set; }
+		public bool allowSceneActivation = true;
+	}
+
+	public class WaitForSeconds
+	{
+		internal float seconds;
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+
+	public static class Application
+	{
+		public static string loadedLevelName { get; internal set; }
+		public static bool isPlaying { get { return true; } }
+		public static int targetFrameRate;
+
+		public static void LoadLevel(string name) { Engine.RequestScene(name, null); }
+		public static AsyncOperation LoadLevelAsync(string name)
+		{
+			AsyncOperation op = new AsyncOperation();
+			Engine.RequestScene(name, op);
+			return op;
+		}
+		public static void OpenURL(string url) { Console.WriteLine("[open url] " + url); }
+		public static void Quit() { Console.WriteLine("[quit]"); Quitting = true; }
+		public static bool Quitting;
+		public static NetworkReachability internetReachability
+		{
+			get { return Environment.GetEnvironmentVariable("OFFLINE") == "1" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; }
+		}
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message) { Console.WriteLine(message); }
+		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
+		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
+		public static void LogException(Exception e) { Console.WriteLine("Exception: " + e); }
+	}
+
+	// Prefs in memory, read from and saved to the file named by PLAYER_PREFS when it is set.
+	// Each value keeps its type: an int key read as a float (or the other way) gives the default.
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, object> values;
+
+		static Dictionary<string, object> Values
+		{
+			get
+			{
+				if (values == null)
+				{
+					values = new Dictionary<string, object>();
+					string file = Environment.GetEnvironmentVariable("PLAYER_PREFS");
+					if (!string.IsNullOrEmpty(file) && File.Exists(file))
+						foreach (string line in File.ReadAllLines(file))
+						{
+							string[] p = line.Split('\t');
+							if (p.Length < 3) continue;
+							string key = Uri.UnescapeDataString(p[1]), v = Uri.UnescapeDataString(p[2]);
+							values[key] = p[0] == "int" ? int.Parse(v, CultureInfo.InvariantCulture) : p[0] == "float" ? (object)float.Parse(v, CultureInfo.InvariantCulture) : v;
+						}
+				}
+				return values;
+			}
+		}
+
+		public static int GetInt(string key) { return GetInt(key, 0); }
+		public static int GetInt(string key, int defaultValue) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
+		public static float GetFloat(string key) { return GetFloat(key, 0); }
+		public static float GetFloat(string key, float defaultValue) { object v; return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
+		public static string GetString(string key) { return GetString(key, ""); }
+		public static string GetString(string key, string defaultValue) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
+		public static void SetInt(string key, int value) { Values[key] = value; }
+		public static void SetFloat(string key, float value) { Values[key] = value; }
+		public static void SetString(string key, string value) { Values[key] = value; }
+		public static bool HasKey(string key) { return Values.ContainsKey(key); }
+		public static void DeleteKey(string key) { Values.Remove(key); }
+		public static void DeleteAll() { Values.Clear(); }
+		public static IEnumerable<KeyValuePair<string, object>> All() { return Values.OrderBy(kv => kv.Key, StringComparer.Ordinal); }
+
+		public static void Save()
+		{
+			string file = Environment.GetEnvironmentVariable("PLAYER_PREFS");
+			if (string.IsNullOrEmpty(file)) return;
+			File.WriteAllLines(file, Values.Select(kv => (kv.Value is int ? "int" : kv.Value is float ? "float" : "string") + "\t"
+				+ Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
+		}
+
+		internal static void Reset() { values = null; }
+	}
+
+	// Objects the host registered under a path; missing ones are null.
+	public static class Resources
+	{
+		public static readonly Dictionary<string, Object> Registry = new Dictionary<string, Object>();
+		public static Object Load(string path) { Object o; return Registry.TryGetValue(path, out o) ? o : null; }
+		public static Object Load(string path, Type type) { Object o = Load(path); return type.IsInstanceOfType(o) ? o : null; }
+		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
+	}
+
+	public static class QualitySettings
+	{
+		public static float shadowDistance = 40;
+		public static int masterTextureLimit;
+	}
+}
+
+namespace UnityEngine.SceneManagement
+{
+	// The game imports this namespace and calls nothing in it.
+	public static class SceneManager
+	{
+	}
+}
