@@ -9,6 +9,11 @@ public static partial class Scenes
 	public static void Register()
 	{
 		Engine.Scenes["Splash"] = Splash;
+		Engine.Scenes["Tutorial"] = Tutorial;
+		Engine.Scenes["MainMenu"] = MainMenu;
+		Engine.Scenes["SelectionScene"] = SelectionScene;
+		Engine.Scenes["Level1"] = Level1;
+		Engine.Scenes["Level2"] = Level2;
 		Engine.Scenes["Training"] = () => { };
 	}
 
@@ -44,5 +49,12 @@ public static partial class Scenes
 			p.LoadingScreenImage = Add<Image>(Make("LoadingScreenImage", canvas));
 			p.NewSplashScreenIMG = new Sprite();
 		});
+	}
+
+	static void MainMenu()
+	{
+		GameObject canvas = Make("Canvas");
+		LoadLevel loader = MenuMain(canvas);
+		MenuOnline(canvas, loader);
 	}
 }

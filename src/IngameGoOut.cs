@@ -37,9 +37,9 @@ public class IngameGoOut : MonoBehaviour {
         }
 
         if (GameMode == 2) {
-            int TargetTime = ObscuredPrefs.GetInt("HighscoreTarget");
+            int TargetTime = ObscuredPrefs.GetInt("HighscoreTargetMode");
             if (ScoreInt > TargetTime) {
-                ObscuredPrefs.SetInt("HighscoreTarget", ScoreInt);
+                ObscuredPrefs.SetInt("HighscoreTargetMode", ScoreInt);
             }
         }
 

@@ -505,7 +505,7 @@ public class StartScript : MonoBehaviour
                 MultiPlayer = MultiplierInt;
                 MultiPlayerText.text = "x" + MultiPlayer.ToString();
 
-                int MultiCounterInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("MultiplierCounter");
+                int MultiCounterInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("TargetSafeMultiplierCounter");
                 MultiplierCounter = MultiCounterInt;
                 for (int i = 0; i < MultiPlayerProgress.Length; i++)
                 {
@@ -1323,7 +1323,7 @@ public class StartScript : MonoBehaviour
 
                         CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("Gold", GoldInt);
                         ObscureTargetGame = 0;
-                        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetFloat("FinishedTargetMode", 1f);
+                        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("FinishedTargetMode", 1);
                         CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("TargetScoreStage", ObscureTargetGame);
                         MultiPlayer = 0;
                         CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("TargetSafeMultiplier", MultiPlayer);
