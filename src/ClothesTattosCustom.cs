@@ -45,7 +45,7 @@ public class ClothesTattosCustom : MonoBehaviour {
 
 		PlayerMesh.GetComponent<Renderer> ().materials[1].SetTexture ("_MainTex", TExtureObj2);
 
-		ClothCounter = ObscuredPrefs.GetInt ("Cloth");
+		ClothCounter = AvaibleCloth.IndexOf ("Cloth" + ObscuredPrefs.GetInt ("Cloth").ToString ());
 	}
 
 

@@ -20,9 +20,10 @@ namespace UnityEngine
 		static AsyncOperation pendingOperation;
 		internal static readonly object NoMethod = new object();
 
-		// A fresh world: no objects, no coroutines, time at zero, empty prefs and input.
+		// A fresh world: the old world's objects are destroyed (OnDestroy runs, as at a scene change), then no objects, no coroutines, time at zero, empty prefs and input.
 		public static void Reset()
 		{
+			foreach (GameObject go in objects.ToList()) DestroyNow(go);
 			objects.Clear();
 			coroutines.Clear();
 			toDestroy.Clear();
@@ -42,11 +43,11 @@ namespace UnityEngine
 		// Loads a scene now: the current scene's objects go (but for those kept by DontDestroyOnLoad), the builder makes the new one.
 		public static void LoadScene(string name)
 		{
+			Action builder;
+			if (!Scenes.TryGetValue(name, out builder)) { Debug.LogError("Scene '" + name + "' couldn't be loaded"); return; }
 			foreach (GameObject go in objects.Where(o => !o.transform.root.gameObject.persistent).ToList()) DestroyNow(go);
 			Application.loadedLevelName = name;
 			Console.WriteLine("[scene] " + name);
-			Action builder;
-			if (!Scenes.TryGetValue(name, out builder)) { Debug.LogError("Scene '" + name + "' couldn't be loaded"); return; }
 			int first = objects.Count;
 			building = true;
 			try { builder(); }
@@ -237,7 +238,7 @@ namespace UnityEngine
 			if (w == null) return Time.frameCount < co.resumeFrame;
 			if (w is WaitForSeconds) return Time.time < co.waitUntil;
 			if (w is AsyncOperation) return !((AsyncOperation)w).isDone;
-			if (w is WWW) return !((WWW)w).isDone;
+			if (w is WWW) { ((WWW)w).Wait(); return false; }
 			if (w is Coroutine) return !((Coroutine)w).done;
 			return Time.frameCount < co.resumeFrame;
 		}

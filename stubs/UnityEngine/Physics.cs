@@ -1,5 +1,6 @@
 // Stand-in for Unity's physics, plain: rigidbodies fall and move by velocity and forces, colliders are boxes,
-// and overlaps send OnTriggerEnter / OnTriggerStay / OnCollisionEnter to both objects.
+// and overlaps send OnTriggerEnter / OnTriggerStay / OnCollisionEnter to both objects; a body falling onto a solid
+// collider without a rigidbody rests on it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -99,6 +100,7 @@ namespace UnityEngine
 					if ((ra == null || ra.isKinematic) && (rb == null || rb.isKinematic) && !a.isTrigger && !b.isTrigger) continue;
 					Tuple<Collider, Collider> pair = Tuple.Create(a, b);
 					now.Add(pair);
+					if (!a.isTrigger && !b.isTrigger) { Rest(a, b); Rest(b, a); }
 					bool entered = !touching.Contains(pair);
 					if (a.isTrigger || b.isTrigger)
 					{
@@ -113,6 +115,19 @@ namespace UnityEngine
 					}
 				}
 			touching = now;
+		}
+
+		// A body falling onto a solid collider that has no rigidbody comes to rest on its top.
+		static void Rest(Collider body, Collider ground)
+		{
+			Rigidbody r = body.attachedRigidbody;
+			if (r == null || r.isKinematic || ground.attachedRigidbody != null || r.velocity.y > 0) return;
+			Vector3 bmin, bmax, gmin, gmax;
+			body.Bounds(out bmin, out bmax);
+			ground.Bounds(out gmin, out gmax);
+			if (bmin.y < gmax.y + r.velocity.y * Time.deltaTime - 0.01f) return;
+			r.transform.position += new Vector3(0, gmax.y - bmin.y, 0);
+			r.velocity = new Vector3(r.velocity.x, 0, r.velocity.z);
 		}
 
 		static bool Overlap(Collider a, Collider b)

@@ -1,0 +1,201 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class Level1Tests : World
+{
+	static string Shown(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
+	static bool Active(string name) { return GameObject.Find(name) != null; }
+
+	// Level1 in a mode, after the countdown the start button starts.
+	static StartScript Play(int mode)
+	{
+		ObscuredPrefs.SetInt("GameMode", mode);
+		Engine.LoadScene("Level1");
+		Program.Press("StartScene", "StartGame", null);
+		Engine.Run(3.5f);
+		return Object.FindObjectOfType<StartScript>();
+	}
+
+	static void Straight() { Program.Swipe(360, 100, 360, 900, false); Engine.Run(4); }
+
+	// A swipe toward the current target (the camera looks along -z, so screen right is world -x).
+	static void Hit(StartScript game)
+	{
+		Vector3 d = game.TargetGO.transform.position - game.BallGO.transform.position;
+		Program.Swipe(360, 100, 360 + 900 * d.x / d.z, 900, false);
+		Engine.Run(4);
+	}
+	static void Wide() { Program.Swipe(360, 100, 700, 700, false); Engine.Run(4); }
+
+	[Fact]
+	public void TutorialEndsAfterTheThirdHit()
+	{
+		Engine.LoadScene("Tutorial");
+		Program.Press("TutorialPages", "StartIt", null);
+		Assert.True(Active("Picture0"));
+		Engine.Run(3.1f);
+		Assert.True(Active("Picture1"));
+		Engine.Run(6);
+		Assert.True(Active("Picture0") && !Active("Picture2"));
+
+		TutorialScript hints = Object.FindObjectOfType<TutorialScript>();
+		AudioSource voice = hints.GetComponent<AudioSource>();
+		Program.Press("GameLogic", "YEH", "0.8");
+		Engine.Run(4);
+		Assert.True(!Active("Hand0") && Active("Interaction2") && voice.lastPlayed == hints.YesSound);
+		Program.Press("GameLogic", "YEH", "0.8");
+		Engine.Run(4);
+		Assert.True(Active("Interaction3") && voice.lastPlayed == hints.YouGotItSound);
+		Program.Press("GameLogic", "YEH", "0.8");
+		Engine.Run(4);
+		Assert.Equal(1, ObscuredPrefs.GetInt("TutorialDone"));
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void StraightSwipeScoresAndWideOneMisses()
+	{
+		StartScript game = Play(3);
+		Assert.Equal("5500", Shown("StageScoreText"));
+		Vector3 first = game.TargetGO.transform.position;
+		Straight();
+		Assert.Equal("50", Shown("ScoreText")); // the first target stands 17 away: 50 at x1
+		Assert.NotEqual(first, game.TargetGO.transform.position);
+		Wide();
+		Assert.Equal("50", Shown("ScoreText"));
+		Assert.Equal("9", Shown("TimerText")); // a miss costs a ball
+	}
+
+	[Fact]
+	public void TimeAttackFreezesOnAStreakAndTheBoardPays()
+	{
+		StartScript game = Play(1);
+		for (int i = 0; i < 5; i++) Hit(game);
+		Assert.True(Active("IceTimeUI"));
+		float frozen = game.Timer;
+		Engine.Run(2);
+		Assert.Equal(frozen, game.Timer);
+		Engine.Run(70);
+		Assert.Equal("375", Shown("ExperienceText")); // 5 hits of 5 shots: 5 x 75 x 100%
+		Assert.Equal((game.ScoreInt / 200).ToString(), Shown("GoldText"));
+		Assert.Equal(game.ScoreInt, ObscuredPrefs.GetInt("HighscoreTimeAttack"));
+		Assert.Equal(game.ScoreInt / 200, ObscuredPrefs.GetInt("Gold"));
+	}
+
+	[Fact]
+	public void WheelChallengeAddsTimeAndMovesTheWheelsEveryThirdHit()
+	{
+		StartScript game = Play(8);
+		Hit(game);
+		Hit(game);
+		float before = game.Timer;
+		Hit(game);
+		Assert.True(game.Timer > before);
+		Assert.True(Active("Wheel1") && !Active("Wheel0"));
+	}
+
+	[Fact]
+	public void BallModeGivesExtraBallsAndWindFromMultiplierTen()
+	{
+		StartScript game = Play(3);
+		for (int i = 0; i < 5; i++) Hit(game);
+		Assert.Equal("11", Shown("TimerText"));
+		game.MultiPlayer = 9;
+		game.MultiplierCounter = 5;
+		Hit(game);
+		Assert.Equal("x10", Shown("MultiplierText"));
+		Assert.True(Active("Wind") && Active("WindUI"));
+	}
+
+	[Fact]
+	public void RewardedVideoGivesBackABallAfterTheLastMiss()
+	{
+		Play(4);
+		Wide();
+		Assert.Equal("0", Shown("TimerText"));
+		Program.Press("ADS", "ShowRewardVideoADS", null);
+		Engine.Run(1);
+		Assert.Equal("1", Shown("TimerText"));
+		Straight();
+		Assert.Equal("50", Shown("ScoreText"));
+	}
+
+	[Fact]
+	public void TargetStageIsPassedWithGoldThenRetried()
+	{
+		ObscuredPrefs.SetInt("TargetScoreStage", 9);
+		ObscuredPrefs.SetInt("TargetSafedScore", 16400); // stage 9 needs 202.5 x 9 x 9 = 16402.5
+		Play(2);
+		Assert.Equal("1250", Shown("IntroNextText"));
+		Assert.Equal("16400", Shown("ScoreText"));
+		Straight();
+		Engine.Run(25);
+		Assert.Equal("NEXT", Shown("RetryNextText"));
+		Assert.Equal("10", Shown("BannerGoldText"));
+		Assert.Equal(10, ObscuredPrefs.GetInt("Gold"));
+		Assert.Equal(10, ObscuredPrefs.GetInt("TargetScoreStage"));
+
+		Program.Press("TargetScoreEndBanner", "LoadLevelFunc", "Level1");
+		Engine.Run(4); // no start banner now: the countdown starts by itself
+		Assert.True(Object.FindObjectOfType<StartScript>().StartBool);
+		Assert.Equal(0, ObscuredPrefs.GetInt("NoStartBanner"));
+		Assert.True(Active("Gym")); // stages 10 to 29 play in the gym
+		Engine.Run(28);
+		Assert.Equal("RETRY", Shown("RetryNextText"));
+		Assert.Equal("16450", Shown("BannerScoreText"));
+		Program.Press("ResetBanner", "Reset_Target_Mode", null);
+		Assert.Equal(0, ObscuredPrefs.GetInt("TargetScoreStage"));
+	}
+
+	[Fact]
+	public void StageSixtyPlaysAtNightInTheRain()
+	{
+		ObscuredPrefs.SetInt("TargetScoreStage", 60);
+		ObscuredPrefs.SetInt("GameMode", 2);
+		Engine.LoadScene("Level1");
+		Frames(2);
+		Assert.True(Active("Rain") && Active("SunsetLight0") && !Active("DayLight0"));
+		Assert.NotNull(Object.FindObjectOfType<LocationScript>().SkyMaterial.mainTexture);
+	}
+
+	[Fact]
+	public void LeavingSavesTheHighScore()
+	{
+		Play(3);
+		Straight();
+		Program.Press("IngameGoOut", "GoOutIngame", null);
+		Frames(2);
+		Assert.Equal(50, ObscuredPrefs.GetInt("HighscoreArcade"));
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void BoardLeadsToTheMultiplayerLevel()
+	{
+		Play(4);
+		Straight();
+		Wide();
+		Engine.Run(5);
+		Assert.Equal("50", Shown("TotalPoints"));
+		Program.Press("WinBoard", "LoadLevelFunc", "Level2");
+		Frames(2);
+		Assert.Equal(100, ObscuredPrefs.GetInt("GameMode"));
+		Assert.Equal("Level2", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void PauseStopsTheClockAndTheShots()
+	{
+		StartScript game = Play(1);
+		Program.Press("Options", "StartOption", null);
+		float t = game.Timer;
+		Straight();
+		Assert.Equal(t, game.Timer);
+		Assert.Equal("0", Shown("ScoreText"));
+		Program.Press("Options", "EndOption", null);
+		Straight();
+		Assert.Equal("50", Shown("ScoreText"));
+	}
+}
