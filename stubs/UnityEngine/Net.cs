@@ -41,11 +41,13 @@ namespace UnityEngine
 				if (string.IsNullOrEmpty(server)) throw new HttpRequestException("Cannot resolve destination host");
 				uri = new Uri(uri.Scheme + "://" + server + uri.PathAndQuery);
 			}
-			HttpResponseMessage response = form == null ? await client.GetAsync(uri) : await client.PostAsync(uri, new FormUrlEncodedContent(form.fields));
+			HttpResponseMessage response = form == null ? await client.GetAsync(uri).ConfigureAwait(false) : await client.PostAsync(uri, new FormUrlEncodedContent(form.fields)).ConfigureAwait(false);
 			response.EnsureSuccessStatusCode();
-			return await response.Content.ReadAsByteArrayAsync();
+			return await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
 		}
 
+		// Frames take no real time here, so a coroutine waiting for a request waits for its answer (at most the timeout).
+		internal void Wait() { try { task.Wait(); } catch (AggregateException) { } }
 		public bool isDone { get { return task.IsCompleted; } }
 		public float progress { get { return isDone ? 1 : 0; } }
 		public string error
