@@ -289,6 +289,7 @@ public static partial class Scenes
 			o.Sound_Text = Label("SoundText", options);
 		});
 		Add<IngameGoOut>(Make("IngameGoOut", canvas), g => { g.GameLogicGO = logic; g.LoadingScreen = m.Loading; });
+		MatchBehaviours(m);
 		return m;
 	}
 
@@ -360,6 +361,7 @@ public static partial class Scenes
 
 		// The rewarded video for extra time and an extra ball.
 		Add<UnityTestAd>(Make("ADS", canvas), u => { u.IngameComOn = true; u.StartGO = m.GameLogic; u.RollBorderGO = Make("RollBorder", canvas, false); });
+		Level1Behaviours(m);
 	}
 
 	// The tutorial: three shots through MouseSwipe.YEH(power) at one target, led by TutorialScript.
@@ -406,5 +408,6 @@ public static partial class Scenes
 			t.AnimationGO = Placeholders("HintAnimation", pages, 3, false);
 			t.CounterText = Placeholders("Counter", pages, 3, false);
 		});
+		TutorialBehaviours(pages);
 	}
 }

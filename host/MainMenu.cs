@@ -149,6 +149,7 @@ public static partial class Scenes
 		Add<resetall>(Make("ResetAll", canvas));
 		Add<EXITgame>(Make("ExitGame", canvas));
 		Add<QuitGame>(Make("QuitGame"));
+		MenuBehaviours(canvas, loader);
 		return loader;
 	}
 

@@ -49,6 +49,7 @@ public static partial class Scenes
 			p.LoadingScreenImage = Add<Image>(Make("LoadingScreenImage", canvas));
 			p.NewSplashScreenIMG = new Sprite();
 		});
+		SplashBehaviours();
 	}
 
 	static void MainMenu()

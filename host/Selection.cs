@@ -171,5 +171,6 @@ public static partial class Scenes
 		});
 		Add<ShowGameObject>(loader, s => { s.ShowGameObjectGO = new[] { loadingCircle }; s.HideGameObjectsGO = new GameObject[0]; });
 		Add<BackMenuScene>(Make("BackMenuScene", canvas), b => b.LoadingScreen = loadingScreen);
+		SelectionBehaviours();
 	}
 }

@@ -268,7 +268,7 @@ public class Matchmaker : MonoBehaviour
 		Multiplier = 0;
 		MultiplierCounter = 0;
        
-		SendNotToMuch = 3;
+		SendNotToMuch = 4;
 
 		MultiplayerController.Instance.SendingCounter = 3;
 

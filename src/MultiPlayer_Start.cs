@@ -65,6 +65,7 @@ public class MultiPlayer_Start : MonoBehaviour {
 		GetComponent<Matchmaker>().Start_MultiPlayer_Game();
 		
 		MainCamGO.GetComponent<StartScript>().ScoreInt = 0;
+		MainCamGO.GetComponent<StartScript>().NewScoreInt = 0;
 		MainCamGO.GetComponent<StartScript>().MultiPlayer = 0;
 		MainCamGO.GetComponent<StartScript>().MultiplierCounter = 0;
 		GetComponent<MultiPlayer_Opponent>().ResetOpponent2 ();

@@ -118,6 +118,10 @@ namespace UnityEngine
 		readonly Dictionary<string, List<KeyValuePair<float, string>>> events = new Dictionary<string, List<KeyValuePair<float, string>>>();
 		readonly List<Coroutine> running = new List<Coroutine>();
 
+		// The host's part: the state entered when the animator's object becomes active (Unity's default state).
+		public string defaultState;
+		internal void Enter() { if (defaultState != null && enabled) Play(defaultState); }
+
 		// The host's part: a clip event that calls method on this object delay seconds after the state (or bool) starts.
 		public void AddClipEvent(string stateOrBool, float delay, string method)
 		{

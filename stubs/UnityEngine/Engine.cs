@@ -20,7 +20,7 @@ namespace UnityEngine
 		static AsyncOperation pendingOperation;
 		internal static readonly object NoMethod = new object();
 
-		// A fresh world: the old world's objects are destroyed (OnDestroy runs, as at a scene change), then no objects, no coroutines, time at zero, empty prefs and input.
+		// A fresh world: the old world's objects are destroyed (OnDestroy runs, as at a scene change), then no objects, no coroutines, time at zero, empty prefs and input, random numbers from one seed.
 		public static void Reset()
 		{
 			foreach (GameObject go in objects.ToList()) DestroyNow(go);
@@ -34,6 +34,7 @@ namespace UnityEngine
 			Input.Reset();
 			PlayerPrefs.Reset();
 			Physics.Reset();
+			Random.InitState(1);
 			Resources.Registry.Clear();
 			UnityEngine.Advertisements.Advertisement.Reset();
 		}
@@ -64,7 +65,9 @@ namespace UnityEngine
 		}
 
 		// One frame: pending scene load, time, Start, physics, Update, coroutines, end-of-frame destruction.
-		public static void Frame()
+		public static void Frame() { Frame(FrameTime); }
+		// A frame that took step seconds (a slower device).
+		public static void Frame(float step)
 		{
 			if (pendingScene != null)
 			{
@@ -75,7 +78,7 @@ namespace UnityEngine
 				LoadScene(s);
 				if (op != null) { op.isDone = true; op.progress = 1; }
 			}
-			Time.Advance(FrameTime);
+			Time.Advance(step);
 			List<MonoBehaviour> behaviours = Behaviours();
 			foreach (MonoBehaviour mb in behaviours)
 				if (!mb.started && Live(mb))
@@ -111,6 +114,7 @@ namespace UnityEngine
 
 		internal static void Awaken(Component c)
 		{
+			if (c is Animator) ((Animator)c).Enter();
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb == null || mb.awoken) return;
 			mb.awoken = true;
@@ -124,6 +128,7 @@ namespace UnityEngine
 				if (go.activeInHierarchy)
 					foreach (Component c in go.components.ToList())
 					{
+						if (c is Animator) ((Animator)c).Enter();
 						MonoBehaviour mb = c as MonoBehaviour;
 						if (mb == null) continue;
 						if (!mb.awoken) Awaken(mb);
