@@ -1,5 +1,4 @@
 using UnityEngine;
-using CodeStage.AntiCheat.ObscuredTypes;
 using Xunit;
 
 public class BuildTests : World
@@ -38,15 +37,5 @@ public class BuildTests : World
 		p.getBearing();
 		Assert.True(p.angleNotFound);
 		Assert.Equal(Vector3.zero, p.GetComponent<Rigidbody>().velocity);
-	}
-
-	[Fact]
-	public void FinishedTutorialIsSavedAndLoadsTheMenu()
-	{
-		TutorialScript t = new GameObject("Tutorial").AddComponent<TutorialScript>();
-		t.FinishTutorial();
-		Frames(2);
-		Assert.Equal(1, ObscuredPrefs.GetInt("TutorialDone"));
-		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 }

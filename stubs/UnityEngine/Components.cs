@@ -32,7 +32,6 @@ namespace UnityEngine
 		public void SetTexture(string property, Texture texture) { textures[property] = texture; if (property == "_MainTex") mainTexture = texture; }
 		public Texture GetTexture(string property) { Texture t; return textures.TryGetValue(property, out t) ? t : null; }
 		public void SetColor(string property, Color c) { colors[property] = c; if (property == "_Color") color = c; }
-		public Color GetColor(string property) { Color c; return colors.TryGetValue(property, out c) ? c : color; }
 	}
 
 	public class Renderer : Component
@@ -84,7 +83,6 @@ namespace UnityEngine
 	{
 		public float orthographicSize = 5;
 		public bool orthographic;
-		public float fieldOfView = 60;
 		public int pixelWidth { get { return Screen.width; } }
 		public int pixelHeight { get { return Screen.height; } }
 		public static Camera main
@@ -95,11 +93,6 @@ namespace UnityEngine
 				return go != null ? go.GetComponent<Camera>() : null;
 			}
 		}
-	}
-
-	public class Light : Behaviour
-	{
-		public float intensity = 1;
 	}
 
 	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
@@ -146,14 +139,12 @@ namespace UnityEngine
 			bools[name] = value;
 			if (value && !old) Fire(name);
 		}
-		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
-		public void SetTrigger(string name) { Fire(name); }
 
 		void Fire(string key)
 		{
 			List<KeyValuePair<float, string>> list;
 			if (!events.TryGetValue(key, out list)) return;
-			foreach (var e in list) running.Add(Engine.StartCoroutine(null, ClipEvent(e.Key, e.Value), null, gameObject));
+			foreach (var e in list) running.Add(Engine.StartCoroutine(null, ClipEvent(e.Key, e.Value), gameObject));
 		}
 
 		IEnumerator ClipEvent(float delay, string method)

@@ -85,7 +85,7 @@ namespace UnityEngine
 				{
 					mb.started = true;
 					object r = Call(mb, "Start", null);
-					if (r is IEnumerator) StartCoroutine(mb, (IEnumerator)r, "Start");
+					if (r is IEnumerator) StartCoroutine(mb, (IEnumerator)r);
 				}
 			Physics.Step(Time.deltaTime);
 			foreach (MonoBehaviour mb in behaviours) if (mb.started && Live(mb)) Call(mb, "Update", null);
@@ -216,25 +216,13 @@ namespace UnityEngine
 			return found;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName, GameObject holder = null)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, GameObject holder = null)
 		{
-			Coroutine co = new Coroutine { owner = owner, methodName = methodName, holder = holder != null ? holder : owner.gameObject };
+			Coroutine co = new Coroutine { owner = owner, holder = holder != null ? holder : owner.gameObject };
 			co.stack.Push(routine);
 			coroutines.Add(co);
 			Resume(co);
 			return co;
-		}
-
-		internal static void StopCoroutines(MonoBehaviour owner, string methodName)
-		{
-			foreach (Coroutine co in coroutines)
-				if (co.owner == owner && (methodName == null || co.methodName == methodName)) co.done = true;
-		}
-
-		internal static IEnumerator Delayed(MonoBehaviour owner, string method, float time)
-		{
-			yield return new WaitForSeconds(time);
-			Call(owner, method, null);
 		}
 
 		static bool Waiting(Coroutine co)

@@ -7,33 +7,23 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
 		public bool isKinematic;
 		public bool useGravity = true;
-		public float mass = 1;
 		Vector3 force;
 
-		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
-		public void AddForce(Vector3 f, ForceMode mode)
-		{
-			if (mode == ForceMode.Impulse) velocity += f / mass;
-			else if (mode == ForceMode.VelocityChange) velocity += f;
-			else if (mode == ForceMode.Acceleration) force += f * mass;
-			else force += f;
-		}
+		// A force on a body of unit mass, applied over the next physics step.
+		public void AddForce(Vector3 f) { force += f; }
 		public void AddRelativeForce(Vector3 f) { AddForce(transform.TransformDirection(f)); }
-		public void AddRelativeForce(Vector3 f, ForceMode mode) { AddForce(transform.TransformDirection(f), mode); }
 
 		internal void Integrate(float dt)
 		{
 			if (!isKinematic)
 			{
 				if (useGravity) velocity += Physics.gravity * dt;
-				velocity += force / mass * dt;
+				velocity += force * dt;
 				transform.position += velocity * dt;
 			}
 			force = Vector3.zero;

@@ -14,9 +14,7 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get; private set; }
 		public static float time { get; private set; }
 		public static float realtimeSinceStartup { get; private set; }
-		public static float timeSinceLevelLoad { get { return time; } }
 		public static int frameCount { get; private set; }
-		public static float fixedDeltaTime = Engine.FrameTime;
 		internal static void Advance(float step)
 		{
 			frameCount++;
@@ -33,9 +31,7 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	public enum KeyCode { None, Escape, Space, Return, Alpha1, Alpha2, Alpha3 }
@@ -48,7 +44,6 @@ namespace UnityEngine
 		static HashSet<string> keysDown = new HashSet<string>();
 		static List<Touch> touchList = new List<Touch>();
 
-		public static bool GetMouseButton(int b) { return held[b]; }
 		public static bool GetMouseButtonDown(int b) { return down[b]; }
 		public static bool GetMouseButtonUp(int b) { return up[b]; }
 		public static bool GetKeyDown(string key) { return keysDown.Contains(key); }
@@ -83,7 +78,6 @@ namespace UnityEngine
 		public static int height = 1280;
 		public static ScreenOrientation orientation = ScreenOrientation.Portrait;
 		public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft, autorotateToLandscapeRight;
-		public static int sleepTimeout;
 	}
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
@@ -92,7 +86,6 @@ namespace UnityEngine
 	{
 		public bool isDone { get; internal set; }
 		public float progress { get; internal set; }
-		public bool allowSceneActivation = true;
 	}
 
 	public class WaitForSeconds
@@ -105,7 +98,6 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName { get; internal set; }
 		public static bool isPlaying { get { return true; } }
-		public static int targetFrameRate;
 
 		public static void LoadLevel(string name) { Engine.RequestScene(name, null); }
 		public static AsyncOperation LoadLevelAsync(string name)
@@ -126,7 +118,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 		public static void LogException(Exception e) { Console.WriteLine("Exception: " + e); }
 	}
@@ -167,8 +158,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Values[key] = value; }
 		public static void SetFloat(string key, float value) { Values[key] = value; }
 		public static void SetString(string key, string value) { Values[key] = value; }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); }
 		public static void DeleteAll() { Values.Clear(); }
 		public static IEnumerable<KeyValuePair<string, object>> All() { return Values.OrderBy(kv => kv.Key, StringComparer.Ordinal); }
 

@@ -35,8 +35,6 @@ namespace GooglePlayGames.BasicApi.Multiplayer
 			listener.OnRoomConnected(true);
 		}
 
-		public List<Participant> GetConnectedParticipants() { return new List<Participant>(participants); }
-
 		// What the local player sends to all comes back as the other participant's message.
 		public void SendMessageToAll(bool reliable, byte[] data)
 		{
