@@ -28,7 +28,7 @@ public static partial class Scenes
 		return Add<BoxCollider>(go, c => { c.size = size; c.isTrigger = trigger; });
 	}
 
-	static GameObject With<T>(GameObject go) where T : Component
+	static GameObject With<T>(GameObject go) where T : Component, new()
 	{
 		Add<T>(go);
 		return go;

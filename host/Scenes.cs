@@ -26,7 +26,7 @@ public static partial class Scenes
 		return go;
 	}
 
-	public static T Add<T>(GameObject go, Action<T> init = null) where T : Component
+	public static T Add<T>(GameObject go, Action<T> init = null) where T : Component, new()
 	{
 		T c = go.AddComponent<T>();
 		if (init != null) init(c);

@@ -27,11 +27,10 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public Texture mainTexture;
 		Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
-		Dictionary<string, Color> colors = new Dictionary<string, Color>();
 		public Material(string name) { this.name = name; }
 		public void SetTexture(string property, Texture texture) { textures[property] = texture; if (property == "_MainTex") mainTexture = texture; }
 		public Texture GetTexture(string property) { Texture t; return textures.TryGetValue(property, out t) ? t : null; }
-		public void SetColor(string property, Color c) { colors[property] = c; if (property == "_Color") color = c; }
+		public void SetColor(string property, Color c) { if (property == "_Color") color = c; }
 	}
 
 	public class Renderer : Component
@@ -52,9 +51,7 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
 	}
 
 	public class AudioClip : Object
@@ -66,10 +63,8 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1;
 		public bool loop;
-		public bool isPlaying { get; private set; }
 		public AudioClip lastPlayed { get; private set; }
-		public void Play() { isPlaying = true; lastPlayed = clip; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { lastPlayed = clip; }
 		public void PlayOneShot(AudioClip c) { lastPlayed = c; }
 		public void PlayOneShot(AudioClip c, float volumeScale) { lastPlayed = c; }
 	}
@@ -129,8 +124,6 @@ namespace UnityEngine
 			running.Clear();
 			Fire(stateName);
 		}
-		public void Play(string stateName, int layer) { Play(stateName); }
-		public void Play(string stateName, int layer, float normalizedTime) { Play(stateName); }
 
 		public void SetBool(string name, bool value)
 		{
@@ -155,7 +148,7 @@ namespace UnityEngine
 				yield return null;
 				if (enabled) passed += Time.deltaTime * speed;
 			}
-			gameObject.SendMessage(method, null, SendMessageOptions.DontRequireReceiver);
+			gameObject.SendMessage(method);
 		}
 	}
 }

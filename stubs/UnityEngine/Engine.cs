@@ -15,10 +15,9 @@ namespace UnityEngine
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static bool building;
 		static List<Coroutine> coroutines = new List<Coroutine>();
-		static List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
+		static List<Object> toDestroy = new List<Object>();
 		static string pendingScene;
 		static AsyncOperation pendingOperation;
-		internal static readonly object NoMethod = new object();
 
 		// A fresh world: the old world's objects are destroyed (OnDestroy runs, as at a scene change), then no objects, no coroutines, time at zero, empty prefs and input, random numbers from one seed.
 		public static void Reset()
@@ -92,8 +91,8 @@ namespace UnityEngine
 			foreach (Coroutine co in coroutines.ToList()) if (!co.done) Resume(co);
 			coroutines.RemoveAll(c => c.done);
 			foreach (MonoBehaviour mb in behaviours) if (mb.started && Live(mb)) Call(mb, "LateUpdate", null);
-			foreach (var d in toDestroy.ToList())
-				if (d.Value <= Time.time) { toDestroy.Remove(d); DestroyNow(d.Key); }
+			foreach (Object d in toDestroy.ToList()) DestroyNow(d);
+			toDestroy.Clear();
 			Input.EndFrame();
 		}
 
@@ -148,7 +147,7 @@ namespace UnityEngine
 				}
 		}
 
-		internal static void DestroyLater(Object obj, float t) { toDestroy.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
+		internal static void DestroyLater(Object obj) { toDestroy.Add(obj); }
 
 		static void DestroyNow(Object obj)
 		{
@@ -168,8 +167,7 @@ namespace UnityEngine
 				foreach (Coroutine co in coroutines) if (co.owner == c) co.done = true;
 				return;
 			}
-			GameObject go = obj as GameObject;
-			if (go == null) { obj.destroyed = true; return; }
+			GameObject go = (GameObject)obj;
 			List<GameObject> all = go.transform.Hierarchy().ToList();
 			if (go.activeInHierarchy) Deactivate(go);
 			foreach (GameObject g in all)
@@ -185,13 +183,13 @@ namespace UnityEngine
 			if (go.transform.parentValue != null) go.transform.parentValue.children.Remove(go.transform);
 		}
 
-		// Calls a method by name with no parameter, or with one when an argument is given (or the method takes one).
+		// Calls a method by name with no parameter, or with one when an argument is given.
 		internal static object Call(Component target, string method, object arg)
 		{
 			MethodInfo m = Find(target.GetType(), method, arg);
-			if (m == null) return NoMethod;
+			if (m == null) return null;
 			ParameterInfo[] ps = m.GetParameters();
-			object[] args = ps.Length == 0 ? null : new object[] { arg != null ? arg : (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
+			object[] args = ps.Length == 0 ? null : new[] { arg };
 			try { return m.Invoke(target, args); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
 		}
@@ -209,8 +207,6 @@ namespace UnityEngine
 					? ms.FirstOrDefault(x => x.GetParameters().Length == 0)
 					: ms.FirstOrDefault(x => x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType.IsInstanceOfType(arg))
 						?? ms.FirstOrDefault(x => x.GetParameters().Length == 0);
-				if (found == null && arg == null && (name == "OnApplicationPause" || name == "OnApplicationFocus"))
-					found = ms.FirstOrDefault(x => x.GetParameters().Length == 1);
 			}
 			methods[key] = found;
 			return found;
@@ -219,7 +215,7 @@ namespace UnityEngine
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, GameObject holder = null)
 		{
 			Coroutine co = new Coroutine { owner = owner, holder = holder != null ? holder : owner.gameObject };
-			co.stack.Push(routine);
+			co.routine = routine;
 			coroutines.Add(co);
 			Resume(co);
 			return co;
@@ -228,50 +224,39 @@ namespace UnityEngine
 		static bool Waiting(Coroutine co)
 		{
 			object w = co.waitFor;
-			if (w == null) return Time.frameCount < co.resumeFrame;
 			if (w is WaitForSeconds) return Time.time < co.waitUntil;
 			if (w is AsyncOperation) return !((AsyncOperation)w).isDone;
 			if (w is WWW) { ((WWW)w).Wait(); return false; }
-			if (w is Coroutine) return !((Coroutine)w).done;
 			return Time.frameCount < co.resumeFrame;
 		}
 
 		static void Resume(Coroutine co)
 		{
 			if ((co.owner != null && co.owner.destroyed) || !co.holder.activeInHierarchy) { co.done = true; return; }
-			if (co.stack.Count > 0 && Waiting(co)) return;
-			while (co.stack.Count > 0)
-			{
-				IEnumerator top = co.stack.Peek();
-				bool more;
-				try { more = top.MoveNext(); }
-				catch (Exception e) { Debug.LogException(e); co.done = true; return; }
-				if (co.done) return;
-				if (!more) { co.stack.Pop(); continue; }
-				object y = top.Current;
-				if (y is IEnumerator) { co.stack.Push((IEnumerator)y); continue; }
-				co.waitFor = y;
-				co.resumeFrame = Time.frameCount + 1;
-				if (y is WaitForSeconds) co.waitUntil = Time.time + ((WaitForSeconds)y).seconds;
-				return;
-			}
-			co.done = true;
+			if (Waiting(co)) return;
+			bool more;
+			try { more = co.routine.MoveNext(); }
+			catch (Exception e) { Debug.LogException(e); co.done = true; return; }
+			if (co.done) return;
+			if (!more) { co.done = true; return; }
+			object y = co.routine.Current;
+			co.waitFor = y;
+			co.resumeFrame = Time.frameCount + 1;
+			if (y is WaitForSeconds) co.waitUntil = Time.time + ((WaitForSeconds)y).seconds;
 		}
 
 		// Instantiate: a copy of the object and its children; references inside the copy point into the copy.
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		internal static GameObject Clone(GameObject src, Vector3 position, Quaternion rotation)
 		{
-			GameObject src = original is Component ? ((Component)original).gameObject : original as GameObject;
-			if (src == null) return original;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			GameObject copy = CloneTree(src, null, map);
 			copy.name = src.name + "(Clone)";
 			foreach (Object o in map.Values.ToList())
 				if (o is Component && !(o is Transform)) Remap(o, map);
-			if (position.HasValue) copy.transform.position = position.Value;
-			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			if (!building && copy.activeInHierarchy) Activate(copy);
-			return original is Component ? map[original] : copy;
+			return copy;
 		}
 
 		static GameObject CloneTree(GameObject src, Transform parent, Dictionary<Object, Object> map)

@@ -13,21 +13,18 @@ namespace UnityEngine
 	{
 		internal List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
 		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
 	}
 
-	public class WWW : IDisposable
+	public class WWW
 	{
 		// The game server's fixed address; GAME_SERVER (host:port) points it at this machine.
 		const string FixedServer = "203.0.113.10";
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task<byte[]> task;
-		public string url { get; private set; }
 
 		public WWW(string url) : this(url, null) { }
 		public WWW(string url, WWWForm form)
 		{
-			this.url = url;
 			task = Fetch(url, form);
 		}
 
@@ -49,7 +46,6 @@ namespace UnityEngine
 		// Frames take no real time here, so a coroutine waiting for a request waits for its answer (at most the timeout).
 		internal void Wait() { try { task.Wait(); } catch (AggregateException) { } }
 		public bool isDone { get { return task.IsCompleted; } }
-		public float progress { get { return isDone ? 1 : 0; } }
 		public string error
 		{
 			get
@@ -73,8 +69,6 @@ namespace UnityEngine
 				return new Texture2D(b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19], b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23]);
 			}
 		}
-
-		public void Dispose() { }
 	}
 
 	// Device stand-in: answers the one look-up the game makes, Settings.Secure.getString(resolver, "android_id").
@@ -105,18 +99,13 @@ namespace UnityEngine
 
 	public class WebCamTexture : Texture
 	{
-		public string deviceName;
-		public int requestedFPS;
-		public bool isPlaying { get; private set; }
 		public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight, int requestedFPS)
 		{
-			this.deviceName = deviceName;
 			width = requestedWidth;
 			height = requestedHeight;
-			this.requestedFPS = requestedFPS;
 		}
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 		public static WebCamDevice[] devices
 		{
 			get

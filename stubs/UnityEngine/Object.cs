@@ -25,27 +25,21 @@ namespace UnityEngine
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name; }
 
-		public static void Destroy(Object obj) { Destroy(obj, 0); }
-		public static void Destroy(Object obj, float t)
+		public static void Destroy(Object obj)
 		{
-			if (obj == null) return;
-			Engine.DestroyLater(obj, t);
+			if (obj != null) Engine.DestroyLater(obj);
 		}
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj is Component ? ((Component)obj).gameObject : obj as GameObject;
 			if (go != null) go.transform.root.gameObject.persistent = true;
 		}
-		public static Object Instantiate(Object original) { return Engine.Clone(original, null, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone((GameObject)original, position, rotation); }
 		public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
 		public static T[] FindObjectsOfType<T>() where T : Object { return Engine.Active().SelectMany(go => go.components).OfType<T>().ToArray(); }
 
-		internal Object CloneShallow() { Object o = (Object)MemberwiseClone(); return o; }
+		internal Object CloneShallow() { return (Object)MemberwiseClone(); }
 	}
-
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public class GameObject : Object
 	{
@@ -55,7 +49,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -94,10 +87,9 @@ namespace UnityEngine
 		public T GetComponent<T>() { foreach (Component c in components) if (c is T) return (T)(object)c; return default(T); }
 		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(Type type)
+		public T AddComponent<T>() where T : Component, new()
 		{
-			Component c = (Component)Activator.CreateInstance(type);
+			T c = new T();
 			c.gameObject = this;
 			if (c is UI.Graphic && components[0].GetType() == typeof(Transform))
 			{
@@ -113,20 +105,14 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		// Calls the method on every behaviour of this object that has it (an animation event).
+		internal void SendMessage(string methodName)
 		{
-			bool received = false;
 			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour) received |= Engine.Call(c, methodName, value) != Engine.NoMethod;
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
+				if (c is MonoBehaviour) Engine.Call(c, methodName, null);
 		}
 
-		public static GameObject Find(string name)
-		{
-			string last = name.Substring(name.LastIndexOf('/') + 1);
-			return Engine.Active().FirstOrDefault(go => go.name == last);
-		}
+		public static GameObject Find(string name) { return Engine.Active().FirstOrDefault(go => go.name == name); }
 		public static GameObject FindWithTag(string tag) { return Engine.Active().FirstOrDefault(go => go.tag == tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Active().Where(go => go.tag == tag).ToArray(); }
 	}
@@ -137,10 +123,7 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } internal set { go = value; } }
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-		public bool CompareTag(string t) { return go.tag == t; }
 	}
 
 	public class Behaviour : Component
@@ -167,7 +150,7 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal GameObject holder;
-		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal object waitFor;
 		internal float waitUntil;
 		internal int resumeFrame;
@@ -179,7 +162,6 @@ namespace UnityEngine
 		internal bool awoken, started;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			object r = Engine.Call(this, methodName, value);

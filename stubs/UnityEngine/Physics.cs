@@ -11,7 +11,6 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public bool isKinematic;
-		public bool useGravity = true;
 		Vector3 force;
 
 		// A force on a body of unit mass, applied over the next physics step.
@@ -22,8 +21,7 @@ namespace UnityEngine
 		{
 			if (!isKinematic)
 			{
-				if (useGravity) velocity += Physics.gravity * dt;
-				velocity += force * dt;
+				velocity += (Physics.gravity + force) * dt;
 				transform.position += velocity * dt;
 			}
 			force = Vector3.zero;
@@ -32,7 +30,6 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled = true;
 		public bool isTrigger;
 		public Rigidbody attachedRigidbody
 		{
@@ -62,24 +59,22 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider;
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics
 	{
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		public static readonly Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
 
-		internal static void Reset() { gravity = new Vector3(0, -9.81f, 0); touching.Clear(); }
+		internal static void Reset() { touching.Clear(); }
 
 		internal static void Step(float dt)
 		{
 			if (dt <= 0) return;
 			List<GameObject> live = Engine.Active().ToList();
 			foreach (GameObject go in live) { Rigidbody r = go.GetComponent<Rigidbody>(); if (r != null) r.Integrate(dt); }
-			List<Collider> colliders = live.SelectMany(go => go.GetComponents<Collider>()).Where(c => c.enabled).ToList();
+			List<Collider> colliders = live.SelectMany(go => go.GetComponents<Collider>()).ToList();
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)

@@ -11,19 +11,15 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static float deltaTime { get; private set; }
-		public static float unscaledDeltaTime { get; private set; }
 		public static float time { get; private set; }
-		public static float realtimeSinceStartup { get; private set; }
 		public static int frameCount { get; private set; }
 		internal static void Advance(float step)
 		{
 			frameCount++;
-			unscaledDeltaTime = step;
 			deltaTime = step * timeScale;
 			time += deltaTime;
-			realtimeSinceStartup += step;
 		}
-		internal static void Reset() { timeScale = 1; deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = 0; frameCount = 0; }
+		internal static void Reset() { timeScale = 1; deltaTime = time = 0; frameCount = 0; }
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -33,8 +29,6 @@ namespace UnityEngine
 		public Vector2 position;
 		public TouchPhase phase;
 	}
-
-	public enum KeyCode { None, Escape, Space, Return, Alpha1, Alpha2, Alpha3 }
 
 	// Input as the host sets it: the mouse, keys pressed this frame and the touches of this frame.
 	public static class Input
@@ -47,10 +41,8 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int b) { return down[b]; }
 		public static bool GetMouseButtonUp(int b) { return up[b]; }
 		public static bool GetKeyDown(string key) { return keysDown.Contains(key); }
-		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key.ToString()); }
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch GetTouch(int i) { return touchList[i]; }
-		public static Touch[] touches { get { return touchList.ToArray(); } }
 
 		public static void SetMouseButton(int b, bool pressed)
 		{
@@ -97,7 +89,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string loadedLevelName { get; internal set; }
-		public static bool isPlaying { get { return true; } }
 
 		public static void LoadLevel(string name) { Engine.RequestScene(name, null); }
 		public static AsyncOperation LoadLevelAsync(string name)
@@ -123,7 +114,7 @@ namespace UnityEngine
 	}
 
 	// Prefs in memory, read from and saved to the file named by PLAYER_PREFS when it is set.
-	// Each value keeps its type: an int key read as a float (or the other way) gives the default.
+	// Each value keeps its type: an int key read as a string (or the other way) gives the default.
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, object> values;
@@ -142,21 +133,16 @@ namespace UnityEngine
 							string[] p = line.Split('\t');
 							if (p.Length < 3) continue;
 							string key = Uri.UnescapeDataString(p[1]), v = Uri.UnescapeDataString(p[2]);
-							values[key] = p[0] == "int" ? int.Parse(v, CultureInfo.InvariantCulture) : p[0] == "float" ? (object)float.Parse(v, CultureInfo.InvariantCulture) : v;
+							values[key] = p[0] == "int" ? int.Parse(v, CultureInfo.InvariantCulture) : (object)v;
 						}
 				}
 				return values;
 			}
 		}
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0); }
-		public static float GetFloat(string key, float defaultValue) { object v; return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
-		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
+		public static int GetInt(string key) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : 0; }
+		public static string GetString(string key) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : ""; }
 		public static void SetInt(string key, int value) { Values[key] = value; }
-		public static void SetFloat(string key, float value) { Values[key] = value; }
 		public static void SetString(string key, string value) { Values[key] = value; }
 		public static void DeleteAll() { Values.Clear(); }
 		public static IEnumerable<KeyValuePair<string, object>> All() { return Values.OrderBy(kv => kv.Key, StringComparer.Ordinal); }
@@ -165,7 +151,7 @@ namespace UnityEngine
 		{
 			string file = Environment.GetEnvironmentVariable("PLAYER_PREFS");
 			if (string.IsNullOrEmpty(file)) return;
-			File.WriteAllLines(file, Values.Select(kv => (kv.Value is int ? "int" : kv.Value is float ? "float" : "string") + "\t"
+			File.WriteAllLines(file, Values.Select(kv => (kv.Value is int ? "int" : "string") + "\t"
 				+ Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
 		}
 
@@ -178,7 +164,6 @@ namespace UnityEngine
 		public static readonly Dictionary<string, Object> Registry = new Dictionary<string, Object>();
 		public static Object Load(string path) { Object o; return Registry.TryGetValue(path, out o) ? o : null; }
 		public static Object Load(string path, Type type) { Object o = Load(path); return type.IsInstanceOfType(o) ? o : null; }
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 	}
 
 	public static class QualitySettings
