@@ -68,6 +68,8 @@ public class MultiPlayer_Start : MonoBehaviour {
 		MainCamGO.GetComponent<StartScript>().NewScoreInt = 0;
 		MainCamGO.GetComponent<StartScript>().MultiPlayer = 0;
 		MainCamGO.GetComponent<StartScript>().MultiplierCounter = 0;
+		MainCamGO.GetComponent<StartScript>().TotalShootsStarted = 0;
+		MainCamGO.GetComponent<StartScript>().TotalShootsHitted = 0;
 		GetComponent<MultiPlayer_Opponent>().ResetOpponent2 ();
 		MainCamGO.GetComponent<ShootScript>().RematchFunc ();
 		

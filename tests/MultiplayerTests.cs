@@ -131,6 +131,13 @@ public class MultiplayerTests : World
 		Hit(game);
 		Assert.NotEqual("0", Shown("ScoreText"));
 		Assert.Equal(Shown("ScoreText"), Shown("Player2Score"));
+
+		// The second board counts this round's shots and hits only.
+		Program.Swipe(360, 100, 700, 700, false);
+		Engine.Run(4);
+		game.Timer = 0.5f;
+		Engine.Run(6);
+		Assert.Equal(new[] { "2", "1", "50" }, new[] { Shown("P1TotalShots"), Shown("P1TotalHits"), Shown("P1Percentage") });
 	}
 
 	[Fact]
