@@ -37,10 +37,11 @@ public static partial class Scenes
 			Add<LookAtScript>(fan, l => { l.LookAtGO = m.Ball; l.RotationGO = Make(fan.name + "Gaze", fan); l.LookBool = true; });
 		}
 		// A hit target's paper flies (ExtraBonus plays it, ShootScript resets it); its clip starts the second paper's.
+		// The papers stand apart from the hit box, which a hit switches off.
 		ShootScript shoot = m.GameLogic.GetComponent<ShootScript>();
 		foreach (ExtraBonus bonus in Object.FindObjectsOfType<ExtraBonus>())
 		{
-			GameObject paper = Make("Paper" + bonus.name.Substring(6), bonus.gameObject), second = Make("SecondPaper" + bonus.name.Substring(6), bonus.gameObject);
+			GameObject paper = Make("Paper" + bonus.name.Substring(6)), second = Make("SecondPaper" + bonus.name.Substring(6));
 			Add<Animator>(second).enabled = false;
 			bonus.GOAnimC = Add<Animator>(paper);
 			bonus.GOAnimC.AddClipEvent("PlayAnimation", 0.5f, "AcitvateSecondObject");
@@ -67,6 +68,7 @@ public static partial class Scenes
 		Add<AwesomeAnimation>(m.PlayerPosition, a => { a.PlayerGO = m.Players[0]; a.BallGO = m.GameLogic.GetComponent<ShootScript>().VisualBallGO; });
 		GameObject gold = m.Logic.GoldAnimation_Text;
 		Add<GoldTextAnim>(gold, g => g.Gold_Text = Label("GoldAnimationText", gold));
+		Add<Animator>(gold, a => a.defaultState = "GoldAnimation").AddClipEvent("GoldAnimation", 0.5f, "AddGold");
 	}
 
 	static void MenuBehaviours(GameObject canvas, LoadLevel loader)

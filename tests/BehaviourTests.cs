@@ -82,19 +82,29 @@ public class BehaviourTests : World
 		Assert.True(Active("NotEnoughGold"));
 		Engine.Run(0.2f);
 		Assert.False(Active("NotEnoughGold"));
-		Object.FindObjectOfType<LoadLevel>().LoadingScreen.SetActive(true);
+		Canvas canvas = GameObject.Find("Canvas").GetComponent<Canvas>();
+		Program.Press("LoadLevel", "GameMode", "1");
 		Frames(1);
-		Assert.Equal(RenderMode.ScreenSpaceCamera, GameObject.Find("Canvas").GetComponent<Canvas>().renderMode);
+		Assert.Equal(RenderMode.ScreenSpaceCamera, canvas.renderMode); // the loading screen started before the selection replaced the menu
+		Assert.Equal("SelectionScene", Application.loadedLevelName);
 	}
 
 	[Fact]
 	public void SelectionLoadingScreenShowsTheChosenBallAndCyclesItsArrows()
 	{
-		ObscuredPrefs.SetInt("YourCurrentBall", 4);
+		ObscuredPrefs.SetInt("YourCurrentBall", 2);
+		Engine.LoadScene("SelectionScene");
+		Frames(1);
+		Material ball = Object.FindObjectOfType<LoadLevel>().LoadingScreen.GetComponent<LoadingScreenBall>().ChangeBallMaterial;
+		Program.Press("LoadLevel", "LoadLevelCheckBall", null);
+		Frames(1);
+		Assert.Equal("Balls/Ball2", ball.mainTexture.name);
+		Assert.Equal("Level1", Application.loadedLevelName);
+
+		// A real load lasts longer than the stand-in's frame: the screen kept on shows the arrows' cycle.
 		Engine.LoadScene("SelectionScene");
 		Object.FindObjectOfType<LoadLevel>().LoadingScreen.SetActive(true);
 		for (int i = 0; i < 50 && !Active("Arrow6"); i++) Engine.Frame();
-		Assert.Equal("Balls/Ball4", GameObject.Find("LoadingBall").GetComponent<MeshRenderer>().material.mainTexture.name);
 		Assert.Equal("0123456", Lit("Arrow", 7));
 		Engine.Run(0.2f);
 		Assert.Equal("0", Lit("Arrow", 7));

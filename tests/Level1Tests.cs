@@ -62,6 +62,7 @@ public class Level1Tests : World
 		Vector3 first = game.TargetGO.transform.position;
 		Straight();
 		Assert.Equal("50", Shown("ScoreText")); // the first target stands 17 away: 50 at x1
+		Assert.Contains(Object.FindObjectsOfType<PaperAnimation>(), p => p.SecondGO.GetComponent<Animator>().enabled); // the hit's paper started the second
 		Assert.NotEqual(first, game.TargetGO.transform.position);
 		Wide();
 		Assert.Equal("50", Shown("ScoreText"));
@@ -134,6 +135,7 @@ public class Level1Tests : World
 		Engine.Run(25);
 		Assert.Equal("NEXT", Shown("RetryNextText"));
 		Assert.Equal("10", Shown("BannerGoldText"));
+		Assert.Equal("0", Shown("GoldAnimationText")); // its clip's AddGold shows OldGoldTotal + GoldToAdd
 		Assert.Equal(10, ObscuredPrefs.GetInt("Gold"));
 		Assert.Equal(10, ObscuredPrefs.GetInt("TargetScoreStage"));
 

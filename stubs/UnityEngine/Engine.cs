@@ -18,6 +18,7 @@ namespace UnityEngine
 		static List<Object> toDestroy = new List<Object>();
 		static string pendingScene;
 		static AsyncOperation pendingOperation;
+		static int pendingFrame;
 
 		// A fresh world: the old world's objects are destroyed (OnDestroy runs, as at a scene change), then no objects, no coroutines, time at zero, empty prefs and input, random numbers from one seed.
 		public static void Reset()
@@ -57,26 +58,30 @@ namespace UnityEngine
 					foreach (Component c in go.components.ToList()) Awaken(c);
 		}
 
+		// A load (op null) happens at the start of the next frame; an async load (op given) once the old scene has run a whole frame after the request.
 		internal static void RequestScene(string name, AsyncOperation op)
 		{
 			pendingScene = name;
 			pendingOperation = op;
+			pendingFrame = Time.frameCount;
 		}
 
-		// One frame: pending scene load, time, Start, physics, Update, coroutines, end-of-frame destruction.
+		static void LoadPending()
+		{
+			string s = pendingScene;
+			AsyncOperation op = pendingOperation;
+			pendingScene = null;
+			pendingOperation = null;
+			LoadScene(s);
+			if (op != null) { op.isDone = true; op.progress = 1; }
+		}
+
+		// One frame: pending scene load, time, Start, physics, Update, coroutines, end-of-frame destruction, pending async load.
 		public static void Frame() { Frame(FrameTime); }
 		// A frame that took step seconds (a slower device).
 		public static void Frame(float step)
 		{
-			if (pendingScene != null)
-			{
-				string s = pendingScene;
-				AsyncOperation op = pendingOperation;
-				pendingScene = null;
-				pendingOperation = null;
-				LoadScene(s);
-				if (op != null) { op.isDone = true; op.progress = 1; }
-			}
+			if (pendingScene != null && pendingOperation == null) LoadPending();
 			Time.Advance(step);
 			List<MonoBehaviour> behaviours = Behaviours();
 			foreach (MonoBehaviour mb in behaviours)
@@ -93,6 +98,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in behaviours) if (mb.started && Live(mb)) Call(mb, "LateUpdate", null);
 			foreach (Object d in toDestroy.ToList()) DestroyNow(d);
 			toDestroy.Clear();
+			if (pendingOperation != null && Time.frameCount > pendingFrame) LoadPending();
 			Input.EndFrame();
 		}
 
