@@ -11,7 +11,8 @@ public static partial class Scenes
 		Engine.Scenes["Splash"] = Splash;
 		Engine.Scenes["Tutorial"] = Tutorial;
 		Engine.Scenes["MainMenu"] = MainMenu;
-		Engine.Scenes["SelectionScene"] = SelectionScene;
+		Engine.Scenes["SelectionScene"] = () => SelectionScene(false);
+		Engine.Scenes["MultiPlayerSelection"] = () => SelectionScene(true);
 		Engine.Scenes["Level1"] = Level1;
 		Engine.Scenes["Level2"] = Level2;
 		Engine.Scenes["Training"] = () => { };

@@ -1,7 +1,6 @@
 // The selection scene: ball (SelectionBall) and player (PlayerSelection) choice, the total stats,
 // and the start (LoadLevel.LoadLevelCheckBall) or the way back (BackMenuScene).
 using System.Collections.Generic;
-using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -49,9 +48,8 @@ public static partial class Scenes
 		return balls;
 	}
 
-	// The multiplayer selection: the code sets no pref for it, so it is read from GameMode 100, the
-	// multiplayer mode that LoadMultiPlayerLevel and LoadLevelCheckBall set.
-	static void SelectionScene()
+	// The selection scene, and its multiplayer variant (MultiPlayer_Selection set) that starts Level2.
+	static void SelectionScene(bool multiPlayer)
 	{
 		ClothItems();
 		GameObject canvas = Make("Canvas");
@@ -167,7 +165,7 @@ public static partial class Scenes
 			l.LoadingCircle = loadingCircle;
 			l.SelectionBallGO = ballSelection.gameObject;
 			l.SpecialPayerGO = buyBorder;
-			l.MultiPlayer_Selection = ObscuredPrefs.GetInt("GameMode") == 100;
+			l.MultiPlayer_Selection = multiPlayer;
 		});
 		Add<ShowGameObject>(loader, s => { s.ShowGameObjectGO = new[] { loadingCircle }; s.HideGameObjectsGO = new GameObject[0]; });
 		Add<BackMenuScene>(Make("BackMenuScene", canvas), b => b.LoadingScreen = loadingScreen);

@@ -174,17 +174,17 @@ public class Level1Tests : World
 	}
 
 	[Fact]
-	public void BoardLeadsToTheMultiplayerLevel()
+	public void BoardLeadsToTheMultiplayerSelection()
 	{
 		Play(4);
 		Straight();
 		Wide();
 		Engine.Run(5);
 		Assert.Equal("50", Shown("TotalPoints"));
-		Program.Press("WinBoard", "LoadLevelFunc", "Level2");
+		Program.Press("WinBoard", "LoadLevelFunc", "MultiPlayerSelection");
 		Frames(2);
 		Assert.Equal(100, ObscuredPrefs.GetInt("GameMode"));
-		Assert.Equal("Level2", Application.loadedLevelName);
+		Assert.Equal("MultiPlayerSelection", Application.loadedLevelName);
 	}
 
 	[Fact]

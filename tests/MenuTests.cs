@@ -73,7 +73,7 @@ public class MenuTests : World
 		Assert.Equal(0, PlayerPrefs.GetInt("Weather"));
 		Press("LoadLevel", "GameMode", "1");
 		Assert.Equal("Locked", GameObject.Find("LoadLevel").GetComponent<AudioSource>().lastPlayed.name);
-		Press("LoadLevel", "MultiPlayer", "Level2");
+		Press("LoadLevel", "MultiPlayer", "MultiPlayerSelection");
 		Assert.True(Shown("PleaseConnect"));
 		for (int i = 0; i < 4; i++) Press("LoadLevel", "SwipeRight");
 		Assert.True(Shown("Location0") && !Shown("LocationUnlock"));

@@ -5,11 +5,11 @@ using Xunit;
 
 public class SelectionTests : World
 {
-	static void Enter(int gold, int experience)
+	static void Enter(int gold, int experience, string scene = "SelectionScene")
 	{
 		ObscuredPrefs.SetInt("Gold", gold);
 		ObscuredPrefs.SetInt("Experience", experience);
-		Engine.LoadScene("SelectionScene");
+		Engine.LoadScene(scene);
 		Engine.Frame();
 	}
 
@@ -85,12 +85,11 @@ public class SelectionTests : World
 	[Fact]
 	public void MultiplayerSelectionStartsLevel2AndBackReturnsToTheLastMenu()
 	{
-		ObscuredPrefs.SetInt("GameMode", 100);
-		Enter(0, 0);
+		Enter(0, 0, "MultiPlayerSelection");
 		Press("LoadLevel", "LoadLevelCheckBall");
 		Assert.Equal("Level2", Application.loadedLevelName);
+		Assert.Equal(100, ObscuredPrefs.GetInt("GameMode"));
 
-		ObscuredPrefs.SetInt("GameMode", 1);
 		ObscuredPrefs.SetString("LastMenuScene", "MainMenu");
 		Enter(0, 0);
 		Press("BackMenuScene", "LoadLevelFunc");
