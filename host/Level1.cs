@@ -11,7 +11,7 @@ public static partial class Scenes
 	// The match objects a scene builder wires further.
 	internal class Match
 	{
-		public GameObject Canvas, GameLogic, Ball, Aim, PlayerPosition, Wind, Commercial, Loading;
+		public GameObject Canvas, GameLogic, Ball, Aim, PlayerPosition, Commercial, Loading;
 		public List<GameObject> Players;
 		public StartScript Logic;
 	}
@@ -164,7 +164,7 @@ public static partial class Scenes
 		Add<ShadowProjector>(players);
 		m.Players = new List<GameObject> { Character("Player0", players, logic, false), Character("Player1", players, logic, false) };
 		Add<Your_Player_Ingame>(players, y => y.AllAvaibleChars = m.Players.ToList());
-		GameObject wind = m.Wind = Wind(ball), strongWind = Make("StrongWind", null, false), dust = Make("Dust", null, false);
+		GameObject wind = Wind(ball), strongWind = Make("StrongWind", null, false), dust = Make("Dust", null, false);
 
 		// Venues by StartScript's index; the challenge venues hold the obstacles RandomPositions switches.
 		string[] venues = { "Office", "Gym", "SignChallenge", "TrashChallenge", "BarrelChallenge", "WheelChallenge", "Garage", "Bathroom" };

@@ -1,7 +1,6 @@
 /*
  * Holds the two-letter region code of the system (e.g. "DE"), which Matchmaker sends to the
- * opponent to show this player's flag. Without a region (invariant or neutral culture) it is "XX",
- * the unknown flag.
+ * opponent to show this player's flag.
  */
 using UnityEngine;
 using System.Globalization;
@@ -12,8 +11,5 @@ public class CountryDetection1 : MonoBehaviour {
 
 	void Awake () {
 		countryCode = RegionInfo.CurrentRegion.TwoLetterISORegionName;
-		if (countryCode.Length != 2 || countryCode == "IV") {
-			countryCode = "XX";
-		}
 	}
 }

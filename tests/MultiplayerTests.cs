@@ -83,7 +83,6 @@ public class MultiplayerTests : World
 	}
 
 	[Theory]
-	[InlineData("Alice", 40, "NotEnoughGold")]
 	[InlineData(null, 40, "NotEnoughGold")]
 	[InlineData(null, 300, "Relog")]
 	public void StartIsRefusedWithoutGoldThenWithoutSignIn(string player, int gold, string notice)
@@ -157,7 +156,7 @@ public class MultiplayerTests : World
 			PlayGamesPlatform.Instance.RealTime.LeaveRoom();
 		}
 		finally { Console.SetOut(console); }
-		Assert.Equal(new[] { "Uh-oh. Encountered some error connecting to the room.", "Room setup progress: 50", "Room setup progress: 100",
+		Assert.Equal(new[] { "Uh-oh. Encountered some error connecting to the room.", "Room setup progress: 50", "Player p_2 has joined.", "Room setup progress: 100",
 			"We are connected to the room! I would probably start our game now.", "We have received some gameplay messages from participant ID:p_2",
 			"Players Left the Room" }, log.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
 	}

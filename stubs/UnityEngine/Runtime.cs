@@ -22,7 +22,7 @@ namespace UnityEngine
 		internal static void Reset() { timeScale = 1; deltaTime = time = 0; frameCount = 0; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public struct Touch
 	{
@@ -62,7 +62,7 @@ namespace UnityEngine
 		internal static void Reset() { EndFrame(); held = new bool[3]; mousePosition = Vector3.zero; }
 	}
 
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+	public enum ScreenOrientation { Portrait }
 
 	public static class Screen
 	{
@@ -72,7 +72,7 @@ namespace UnityEngine
 		public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft, autorotateToLandscapeRight;
 	}
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public class AsyncOperation
 	{

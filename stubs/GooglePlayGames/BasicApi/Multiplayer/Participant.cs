@@ -3,13 +3,11 @@ namespace GooglePlayGames.BasicApi.Multiplayer
 {
 	public class Participant
 	{
-		internal Participant(string participantId, string displayName)
+		internal Participant(string participantId)
 		{
 			ParticipantId = participantId;
-			DisplayName = displayName;
 		}
 
 		public string ParticipantId { get; private set; }
-		public string DisplayName { get; private set; }
 	}
 }

@@ -18,7 +18,7 @@ namespace GooglePlayGames.BasicApi.Multiplayer
 			this.user = user;
 		}
 
-		// The room fills at once: the local player, then the other; it fails when nobody is signed in or a room is still open.
+		// The room fills at once: the local player, then the other, who joins as a peer; it fails when nobody is signed in or a room is still open.
 		public void CreateQuickGame(uint minOpponents, uint maxOpponents, uint variant, RealTimeMultiplayerListener listener)
 		{
 			if (!user.authenticated || this.listener != null)
@@ -27,10 +27,11 @@ namespace GooglePlayGames.BasicApi.Multiplayer
 				return;
 			}
 			this.listener = listener;
-			participants.Add(new Participant("p_1", user.userName));
+			participants.Add(new Participant("p_1"));
 			listener.OnRoomSetupProgress(100f * participants.Count / RoomSize);
-			other = new Participant("p_2", user.userName);
+			other = new Participant("p_2");
 			participants.Add(other);
+			listener.OnPeersConnected(new[] { other.ParticipantId });
 			listener.OnRoomSetupProgress(100f * participants.Count / RoomSize);
 			listener.OnRoomConnected(true);
 		}
