@@ -359,7 +359,8 @@ public static partial class Scenes
 		st.ResetBanner = With<ResetTargetMode>(Make("ResetBanner", banner, false));
 		st.Taret_Score_Final_end_Banner = Make("TargetModeFinished", banner, false);
 
-		// The rewarded video for extra time and an extra ball.
+		// The rewarded video for extra time and an extra ball: the video button of the ask borders (AskExtraTime,
+		// AskExtraBall); their no-thanks buttons are GameLogic's DontGotExtraTime and DontGotExtraBall.
 		Add<UnityTestAd>(Make("ADS", canvas), u => { u.IngameComOn = true; u.StartGO = m.GameLogic; u.RollBorderGO = Make("RollBorder", canvas, false); });
 		Level1Behaviours(m);
 	}

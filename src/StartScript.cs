@@ -1376,6 +1376,7 @@ public class StartScript : MonoBehaviour
 
     public void GetExtraTime()
     {
+        ASKExtraTimeBorderGO.SetActive(false);
         Timer = 10;
         Time.timeScale = 1;
         DontEndIt = false;
@@ -1383,6 +1384,7 @@ public class StartScript : MonoBehaviour
     }
     public void GetExtraBall()
     {
+        ASKExtraBallBorderGO.SetActive(false);
         Avaible_Balls_Int = 1;
         TimerText.text = Avaible_Balls_Int.ToString();
         Time.timeScale = 1;
@@ -1392,17 +1394,17 @@ public class StartScript : MonoBehaviour
 
     public void DontGotExtraTime()
     {
+        ASKExtraTimeBorderGO.SetActive(false);
         Timer = 0;
         Time.timeScale = 1;
         DontEndIt = false;
-        StartCoroutine(DelayControlBack());
     }
     public void DontGotExtraBall()
     {
+        ASKExtraBallBorderGO.SetActive(false);
         Avaible_Balls_Int = 0;
         Time.timeScale = 1;
         DontEndIt = false;
-        StartCoroutine(DelayControlBack());
     }
 
 
@@ -1431,7 +1433,7 @@ public class StartScript : MonoBehaviour
             {
                 if (GameMode != 100)
                 {
-                    EndGameFunction();
+                    AskOrEndGameFunction(ASKExtraTimeBorderGO);
                 }
                 else
                 {
@@ -1445,7 +1447,7 @@ public class StartScript : MonoBehaviour
                 {
                     if (GameMode != 100)
                     {
-                        EndGameFunction();
+                        AskOrEndGameFunction(ASKExtraBallBorderGO);
                     }
                     else
                     {
@@ -1453,6 +1455,24 @@ public class StartScript : MonoBehaviour
                     }
                 }
             }
+        }
+    }
+
+    // The first time the balls or the clock run out, the match holds for the ask border; its answers undo the hold.
+    void AskOrEndGameFunction(GameObject ASKBorderGO)
+    {
+        if (GotOnceExtraStuff == false)
+        {
+            GotOnceExtraStuff = true;
+            DontEndIt = true;
+            Time.timeScale = 0;
+            GetComponent<MouseSwipe>().enabled = false;
+            GetComponent<ShootScript>().enabled = false;
+            ASKBorderGO.SetActive(true);
+        }
+        else
+        {
+            EndGameFunction();
         }
     }
 

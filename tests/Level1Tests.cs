@@ -29,6 +29,9 @@ public class Level1Tests : World
 	}
 	static void Wide() { Program.Swipe(360, 100, 700, 700, false); Engine.Run(4); }
 
+	// The no-thanks button of the ask border that holds the match's end the first time.
+	static void NoThanks(string answer) { Program.Press("GameLogic", answer, null); Engine.Run(5); }
+
 	[Fact]
 	public void TutorialEndsAfterTheThirdHit()
 	{
@@ -78,6 +81,7 @@ public class Level1Tests : World
 		Engine.Run(2);
 		Assert.Equal(frozen, game.Timer);
 		Engine.Run(70);
+		NoThanks("DontGotExtraTime");
 		Assert.Equal("375", Shown("ExperienceText")); // 5 hits of 5 shots: 5 x 75 x 100%
 		Assert.Equal((game.ScoreInt / 200).ToString(), Shown("GoldText"));
 		Assert.Equal(game.ScoreInt, ObscuredPrefs.GetInt("HighscoreTimeAttack"));
@@ -114,12 +118,28 @@ public class Level1Tests : World
 	{
 		Play(4);
 		Wide();
-		Assert.Equal("0", Shown("TimerText"));
+		Assert.True(Active("AskExtraBall") && !Active("WinBoard"));
 		Program.Press("ADS", "ShowRewardVideoADS", null);
 		Engine.Run(1);
-		Assert.Equal("1", Shown("TimerText"));
+		Assert.False(Active("AskExtraBall"));
 		Straight();
-		Assert.Equal("50", Shown("ScoreText"));
+		Wide();
+		Engine.Run(5);
+		Assert.Equal("50", Shown("TotalPoints"));
+		Assert.Equal(50, ObscuredPrefs.GetInt("HighscoreExpert"));
+	}
+
+	[Fact]
+	public void ClockRunsOutToTheOfferAndNoThanksEndsTheMatch()
+	{
+		Play(1);
+		Engine.Run(61);
+		Assert.True(Active("AskExtraTime") && !Active("WinBoard"));
+		NoThanks("DontGotExtraTime");
+		Assert.False(Active("AskExtraTime"));
+		Assert.Equal("0", Shown("TotalPoints"));
+		Straight();
+		Assert.Equal("0", Shown("ScoreText")); // no shots after the board
 	}
 
 	[Fact]
@@ -132,6 +152,7 @@ public class Level1Tests : World
 		Assert.Equal("16400", Shown("ScoreText"));
 		Straight();
 		Engine.Run(25);
+		NoThanks("DontGotExtraTime");
 		Assert.Equal("NEXT", Shown("RetryNextText"));
 		Assert.Equal("10", Shown("BannerGoldText"));
 		Assert.Equal(10, ObscuredPrefs.GetInt("Gold"));
@@ -143,6 +164,7 @@ public class Level1Tests : World
 		Assert.Equal(0, ObscuredPrefs.GetInt("NoStartBanner"));
 		Assert.True(Active("Gym")); // stages 10 to 29 play in the gym
 		Engine.Run(28);
+		NoThanks("DontGotExtraTime");
 		Assert.Equal("RETRY", Shown("RetryNextText"));
 		Assert.Equal("16450", Shown("BannerScoreText"));
 		Program.Press("ResetBanner", "Reset_Target_Mode", null);
@@ -177,7 +199,7 @@ public class Level1Tests : World
 		Play(4);
 		Straight();
 		Wide();
-		Engine.Run(5);
+		NoThanks("DontGotExtraBall");
 		Assert.Equal("50", Shown("TotalPoints"));
 		Program.Press("WinBoard", "LoadLevelFunc", "Level2");
 		Frames(2);
