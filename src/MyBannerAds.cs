@@ -1,7 +1,7 @@
 /*
- * Creates the AdMob banner at the top of the screen, shared through the static
+ * Creates the AdMob banner at the top of the screen once, shared through the static
  * bannerView (CommercialOn shows and hides it), unless the player bought the game free of ads
- * (NoCommercial is 1). Full-screen videos come from MyFullscreen.
+ * (NoCommercial is 1): then it hides and drops the banner. Full-screen videos come from MyFullscreen.
  */
 using UnityEngine;
 using GoogleMobileAds.Api;
@@ -12,9 +12,12 @@ public class MyBannerAds : MyFullscreen {
 	public static BannerView bannerView;
 
 	void Awake () {
-		if (ObscuredPrefs.GetInt ("NoCommercial") == 0) {
+		if (ObscuredPrefs.GetInt ("NoCommercial") == 0 && bannerView == null) {
 			bannerView = new BannerView("ADMOB_BANNER_ID", AdSize.Banner, AdPosition.Top);
 			bannerView.LoadAd(new AdRequest.Builder().Build());
+		} else if (ObscuredPrefs.GetInt ("NoCommercial") == 1 && bannerView != null) {
+			bannerView.Hide();
+			bannerView = null;
 		}
 	}
 }

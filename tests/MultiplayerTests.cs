@@ -10,12 +10,12 @@ using Xunit;
 // The multiplayer match (Level2) against the Play Games stand-in's mirrored participant, and the logging listener.
 public class MultiplayerTests : World
 {
-	readonly string user = Environment.GetEnvironmentVariable("PLAY_GAMES_USER");
+	readonly string user = Environment.GetEnvironmentVariable("PLAY_GAMES_USER"), image = Environment.GetEnvironmentVariable("PLAY_GAMES_IMAGE");
 
 	// The room's controller is a singleton that outlives a world: start each test with it left.
 	public MultiplayerTests() { MultiplayerController.Instance.OnLeftRoom(); }
 
-	public override void Dispose() { Environment.SetEnvironmentVariable("PLAY_GAMES_USER", user); }
+	public override void Dispose() { Environment.SetEnvironmentVariable("PLAY_GAMES_USER", user); Environment.SetEnvironmentVariable("PLAY_GAMES_IMAGE", image); }
 
 	static string Shown(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
 	static bool Active(string name) { return GameObject.Find(name) != null; }
@@ -55,6 +55,9 @@ public class MultiplayerTests : World
 		ObscuredPrefs.SetInt("Glass", 2);
 		ObscuredPrefs.SetInt("Cloth", 4);
 		ObscuredPrefs.SetInt("MyLevel", 7);
+		string png = Path.GetTempFileName();
+		File.WriteAllBytes(png, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAQAAAADCAIAAAA7ljmRAAAAEElEQVR42mP4z8AARww4OQD1MQv13XpUDQAAAABJRU5ErkJggg==")); // a 4 x 3 PNG
+		Environment.SetEnvironmentVariable("PLAY_GAMES_IMAGE", new Uri(png).AbsoluteUri);
 		StartScript game = Level2("Alice", 300);
 		GameObject.Find("MyFlag").GetComponent<CountryDetection1>().countryCode = "DE";
 		Program.Swipe(600, 640, 100, 640, true);
@@ -63,8 +66,9 @@ public class MultiplayerTests : World
 		Assert.True(Active("SearchingWorld") && !Active("MultiplayerGameModes"));
 		Engine.Run(8);
 
-		// The other participant sends this player's own name, level, flag and looks.
+		// The other participant sends this player's own name, picture, level, flag and looks.
 		Assert.Equal("Alice", Shown("Player2Name"));
+		Assert.Equal(4, GameObject.Find("Player2Avatar").GetComponent<Image>().sprite.texture.width);
 		Assert.Equal("7", Shown("Player2Level"));
 		Assert.Equal("Flags/DE", GameObject.Find("Player2Flag").GetComponent<Image>().sprite.name);
 		Assert.True(Active("OpponentHair3") && Active("OpponentGlasses"));
@@ -80,6 +84,7 @@ public class MultiplayerTests : World
 		Assert.Equal(Shown("P1TotalPoints"), Shown("P2TotalPoints"));
 		Assert.Equal("50", Shown("WinGoldText"));
 		Assert.Equal(305, ObscuredPrefs.GetInt("Gold")); // a draw: 90% of the fee taken, the fee given back
+		File.Delete(png);
 	}
 
 	[Theory]

@@ -10,7 +10,7 @@ using Xunit;
 // The main menu's online services: sign-in, achievements, the real-money shop, rewards, progress backup, ads.
 public class OnlineTests : World
 {
-	static readonly string[] Vars = { "PLAY_GAMES_USER", "GAME_SERVER", "ANDROID_ID" };
+	static readonly string[] Vars = { "PLAY_GAMES_USER", "PLAY_GAMES_IMAGE", "GAME_SERVER", "ANDROID_ID" };
 	readonly string[] saved = Array.ConvertAll(Vars, Environment.GetEnvironmentVariable);
 
 	public override void Dispose() { for (int i = 0; i < Vars.Length; i++) Environment.SetEnvironmentVariable(Vars[i], saved[i]); }
@@ -38,18 +38,17 @@ public class OnlineTests : World
 	}
 
 	[Fact]
-	public void SignInShowsThePlayerElseTheLoginButtonAndTheSavedAvatar()
+	public void SignInShowsThePlayerAndSavesItsPictureElseTheLoginButtonAndTheSavedAvatar()
 	{
 		string png = Path.GetTempFileName();
-		File.WriteAllBytes(png, new byte[] { 0x89, 80, 78, 71, 13, 10, 26, 10, 0, 0, 0, 13, 73, 72, 68, 82, 0, 0, 0, 64, 0, 0, 0, 48 });
-		ObscuredPrefs.SetString("MyUrl", new Uri(png).AbsoluteUri);
+		File.WriteAllBytes(png, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAQAAAADCAIAAAA7ljmRAAAAEElEQVR42mP4z8AARww4OQD1MQv13XpUDQAAAABJRU5ErkJggg==")); // a 4 x 3 PNG
+		Environment.SetEnvironmentVariable("PLAY_GAMES_IMAGE", new Uri(png).AbsoluteUri);
 		Environment.SetEnvironmentVariable("PLAY_GAMES_USER", null);
 		Menu();
 		LoadLevel loader = GameObject.Find("LoadLevel").GetComponent<LoadLevel>();
 		Assert.NotNull(GameObject.Find("LoginBtn"));
 		Assert.False(loader.Connected_Bool);
 		Assert.Equal("", Shown("PlayerName"));
-		Assert.Equal(64, GameObject.Find("G_Play_Image").GetComponent<Image>().sprite.texture.width);
 
 		Environment.SetEnvironmentVariable("PLAY_GAMES_USER", "Alice");
 		Program.Press("MainGui", "Login2", null);
@@ -58,6 +57,14 @@ public class OnlineTests : World
 		Assert.True(loader.Connected_Bool);
 		Assert.Equal("Alice", Shown("PlayerName"));
 		Assert.Equal("Alice", Shown("ScoreBoardName"));
+		Assert.Equal(new Uri(png).AbsoluteUri, ObscuredPrefs.GetString("MyUrl"));
+		Assert.Equal(4, GameObject.Find("G_Play_Image").GetComponent<Image>().sprite.texture.width);
+
+		// A later start without sign-in shows the saved picture.
+		Program.Press("MainGui", "SignOut", null);
+		Environment.SetEnvironmentVariable("PLAY_GAMES_USER", null);
+		Menu();
+		Assert.Equal(4, GameObject.Find("G_Play_Image").GetComponent<Image>().sprite.texture.width);
 		File.Delete(png);
 	}
 
@@ -155,13 +162,12 @@ public class OnlineTests : World
 	{
 		foreach (int noCommercial in new[] { 0, 1 })
 		{
-			MyBannerAds.bannerView = null;
 			ObscuredPrefs.SetInt("NoCommercial", noCommercial);
 			Menu();
 			Assert.Equal(noCommercial == 0, MyBannerAds.bannerView != null && MyBannerAds.bannerView.Visible);
 			Assert.Equal(noCommercial == 0 ? -Screen.height / 14.25f : 0, GameObject.Find("TopBar").transform.position.y, 3);
-			Assert.Equal(noCommercial == 0, Log(() => GameObject.Find("LoadLevel").GetComponent<LoadLevel>().LoadLevelFunc("Training")).Contains("[ad] video default"));
-			Frames(1);
+			Assert.Equal(noCommercial == 0, Log(() => GameObject.Find("LoadLevel").GetComponent<LoadLevel>().LoadLevelFunc("Level1")).Contains("[ad] video default"));
+			Assert.DoesNotContain("[ad] banner shown", Log(() => Frames(3)));
 		}
 	}
 }

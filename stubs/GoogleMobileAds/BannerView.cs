@@ -1,4 +1,6 @@
-// Stand-in for the Google Mobile Ads banner: keeps whether it is visible, shows no ad.
+// Stand-in for the Google Mobile Ads banner: keeps whether it is visible and prints when it comes up or goes away; shows no ad.
+using UnityEngine;
+
 namespace GoogleMobileAds.Api
 {
 	public enum AdPosition { Top }
@@ -29,8 +31,8 @@ namespace GoogleMobileAds.Api
 		public bool Visible { get; private set; }
 
 		// A loaded banner shows at once.
-		public void LoadAd(AdRequest request) { Visible = true; }
-		public void Show() { Visible = true; }
-		public void Hide() { Visible = false; }
+		public void LoadAd(AdRequest request) { Show(); }
+		public void Show() { if (!Visible) Debug.Log("[ad] banner shown"); Visible = true; }
+		public void Hide() { if (Visible) Debug.Log("[ad] banner hidden"); Visible = false; }
 	}
 }

@@ -49,6 +49,7 @@ namespace GooglePlayGames
 		readonly PlayGamesLocalUser user = new PlayGamesLocalUser();
 		readonly Dictionary<string, double> achievements = new Dictionary<string, double>();
 		readonly Dictionary<string, long> scores = new Dictionary<string, long>();
+		string imageUrl;
 
 		PlayGamesPlatform()
 		{
@@ -60,12 +61,13 @@ namespace GooglePlayGames
 
 		public RealTimeMultiplayerClient RealTime { get; private set; }
 
-		// Signs in the player named by PLAY_GAMES_USER; with none, sign-in fails as when the player cancels.
+		// Signs in the player named by PLAY_GAMES_USER, with the picture address PLAY_GAMES_IMAGE (none: empty); with no player, sign-in fails as when the player cancels.
 		public void Authenticate(Action<bool> callback, bool silent)
 		{
 			if (!user.authenticated)
 			{
 				string name = Environment.GetEnvironmentVariable("PLAY_GAMES_USER");
+				imageUrl = Environment.GetEnvironmentVariable("PLAY_GAMES_IMAGE") ?? string.Empty;
 				if (!string.IsNullOrEmpty(name))
 					user.SignIn(name);
 			}
@@ -79,8 +81,7 @@ namespace GooglePlayGames
 		// No server asks for an id token here, so a signed-in player's token is empty.
 		public string GetToken() { return user.authenticated ? string.Empty : null; }
 
-		// The stand-in's players have no picture.
-		public string GetUserImageUrl() { return user.authenticated ? string.Empty : null; }
+		public string GetUserImageUrl() { return user.authenticated ? imageUrl : null; }
 
 		// Progress only grows, as on the real service.
 		public void ReportProgress(string achievementID, double progress, Action<bool> callback)
