@@ -55,9 +55,7 @@ public class MultiplayerTests : World
 		ObscuredPrefs.SetInt("Glass", 2);
 		ObscuredPrefs.SetInt("Cloth", 4);
 		ObscuredPrefs.SetInt("MyLevel", 7);
-		string png = Path.GetTempFileName();
-		File.WriteAllBytes(png, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAQAAAADCAIAAAA7ljmRAAAAEElEQVR42mP4z8AARww4OQD1MQv13XpUDQAAAABJRU5ErkJggg==")); // a 4 x 3 PNG
-		Environment.SetEnvironmentVariable("PLAY_GAMES_IMAGE", new Uri(png).AbsoluteUri);
+		string png = Picture();
 		StartScript game = Level2("Alice", 300);
 		GameObject.Find("MyFlag").GetComponent<CountryDetection1>().countryCode = "DE";
 		Program.Swipe(600, 640, 100, 640, true);

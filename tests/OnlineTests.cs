@@ -40,9 +40,7 @@ public class OnlineTests : World
 	[Fact]
 	public void SignInShowsThePlayerAndSavesItsPictureElseTheLoginButtonAndTheSavedAvatar()
 	{
-		string png = Path.GetTempFileName();
-		File.WriteAllBytes(png, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAQAAAADCAIAAAA7ljmRAAAAEElEQVR42mP4z8AARww4OQD1MQv13XpUDQAAAABJRU5ErkJggg==")); // a 4 x 3 PNG
-		Environment.SetEnvironmentVariable("PLAY_GAMES_IMAGE", new Uri(png).AbsoluteUri);
+		string png = Picture();
 		Environment.SetEnvironmentVariable("PLAY_GAMES_USER", null);
 		Menu();
 		LoadLevel loader = GameObject.Find("LoadLevel").GetComponent<LoadLevel>();
