@@ -113,6 +113,8 @@ public class AndroidID : MonoBehaviour
 
 
 
+		} else {
+			ObscuredPrefs.SetInt ("FirstTimeUpload", 0);
 		}
 
 	}

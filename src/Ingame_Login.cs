@@ -1,7 +1,7 @@
 /*
  * Keeps the Play Games sign-in state and shows the player's name and avatar. Start activates the
  * platform. Each frame, Update either fills the name texts and avatar sprites for a signed-in
- * user, or requests sign-in. On success the same UI is filled and Authenticate reinitializes the
+ * user, or requests sign-in unless a request is pending. On success the same UI is filled and Authenticate reinitializes the
  * platform with saved games enabled. ReLogin repeats that sign-in on demand, and LoggedIN follows
  * the latest result.
  */
@@ -18,7 +18,7 @@ public class Ingame_Login : MonoBehaviour {
     public Image G_Play_Image, G_Play_Image3;
     public Text PlayerName_Text, PlayerScoreBoard_Text;
 
-    bool UpdatePicOnce, UpdateNameOnce;
+    bool UpdatePicOnce, UpdateNameOnce, signingIn;
 
     Texture2D MyAvatar;
 
@@ -41,8 +41,8 @@ public class Ingame_Login : MonoBehaviour {
             }
 
             // UpdatePicOnce is set only once G_Play_Image3 holds a sprite, so the sprite is
-            // rebuilt each frame until then.
-            if (!UpdatePicOnce) {
+            // rebuilt each frame until then, once the profile image has loaded.
+            if (!UpdatePicOnce && Social.localUser.image != null) {
                 Texture2D image = Social.localUser.image;
                 // The sprite covers the whole profile texture and has its pivot in the centre.
                 G_Play_Image.sprite = Sprite.Create(image, new Rect(0, 0, image.width, image.height), new Vector2(0.5f, 0.5f));
@@ -59,7 +59,10 @@ public class Ingame_Login : MonoBehaviour {
         else {
             LoggedIN = false;
 
+            if (!signingIn) {
+            signingIn = true;
             Social.localUser.Authenticate((bool success) => {
+                signingIn = false;
                 if (success) {
                     string _IdToken = PlayGamesPlatform.Instance.GetToken();
                     // Logs only whether a token was returned, not the token itself.
@@ -69,11 +72,13 @@ public class Ingame_Login : MonoBehaviour {
                     PlayerScoreBoard_Text.text = PlayerName_Text.text;
 
                     Texture2D image = Social.localUser.image;
+                    if (image != null) {
                     G_Play_Image.sprite = Sprite.Create(image, new Rect(0, 0, image.width, image.height), new Vector2(0.5f, 0.5f));
                     G_Play_Image.gameObject.SetActive(true);
                     G_Play_Image.color = Color.white;
 
                     G_Play_Image3.sprite = G_Play_Image.sprite;
+                    }
 
                     LoggedIN = true;
                     // After sign-in, reinitializes the platform with the saved-games
@@ -84,6 +89,7 @@ public class Ingame_Login : MonoBehaviour {
                     LoggedIN = false;
                 }
             });
+            }
         }
     }
 
@@ -148,11 +154,13 @@ public class Ingame_Login : MonoBehaviour {
 
 
                     Texture2D image = Social.localUser.image;
+                    if (image != null) {
                     G_Play_Image.sprite = Sprite.Create(image, new Rect(0, 0, image.width, image.height), new Vector2(0.5f, 0.5f));
                     G_Play_Image.gameObject.SetActive(true);
                     G_Play_Image.color = Color.white;
 
                     G_Play_Image3.sprite = G_Play_Image.sprite;
+                    }
                     Authenticate();
                 }
             });

@@ -183,7 +183,9 @@ public class MainGui : MonoBehaviour {
 					Social.ReportProgress ("CgkI7Pey7-IDEAIQEQ", 100.0, (bool success) => {
 						if (success) {
 							CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("CgkI7Pey7-IDEAIQEQ", 1);
-							
+							int _allAchievements = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("AllAchievements");
+							_allAchievements += 1;
+							CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("AllAchievements", _allAchievements);
 						}
 					});
 				}
@@ -317,6 +319,9 @@ public class MainGui : MonoBehaviour {
 					Social.ReportProgress ("CgkI7Pey7-IDEAIQGw", 100.0, (bool success) => {
 						if (success) {
 							CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("CgkI7Pey7-IDEAIQGw", 1);
+							int _allAchievements = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("AllAchievements");
+							_allAchievements += 1;
+							CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("AllAchievements", _allAchievements);
 						}
 					});
 				}
@@ -386,10 +391,11 @@ public class MainGui : MonoBehaviour {
 				Texture2D myPic = null;
 				myPic = Social.localUser.image;
 				
-				
+				if (myPic != null) {
 				G_Play_Image.sprite = Sprite.Create(myPic, new Rect(0, 0, myPic.width, myPic.height), new Vector2(0.5f, 0.5f));
 				G_Play_Image.gameObject.SetActive(true);
 				G_Play_Image.color=UnityEngine.Color.white;
+				}
 				LoggedIN=true;
 				once=true;
 				
@@ -471,6 +477,7 @@ public class MainGui : MonoBehaviour {
 				if (!once){
 					WWW www = new WWW(Avatar_URL);
 					yield return www;           
+					if (www.error != null) yield break;
 					// assign texture  
 					MyAvatar = www.texture;         
 					G_Play_Image.sprite = Sprite.Create(MyAvatar, new Rect(0, 0, MyAvatar.width, MyAvatar.height), new Vector2(0.5f, 0.5f));
@@ -542,10 +549,11 @@ public class MainGui : MonoBehaviour {
 						Texture2D myPic = null;
 						myPic = Social.localUser.image;
 
-
+						if (myPic != null) {
 						G_Play_Image.sprite = Sprite.Create (myPic, new Rect (0, 0, myPic.width, myPic.height), new Vector2 (0.5f, 0.5f));
 						G_Play_Image.gameObject.SetActive (true);
 						G_Play_Image.color = UnityEngine.Color.white;
+						}
 
 					Authenticate();
 					LoggedIN = true;

@@ -48,6 +48,15 @@ public class OnlineTests : World
 		Assert.False(loader.Connected_Bool);
 		Assert.Equal("", Shown("PlayerName"));
 
+		// A player whose picture has not loaded signs in all the same.
+		Environment.SetEnvironmentVariable("PLAY_GAMES_USER", "Bob");
+		Environment.SetEnvironmentVariable("PLAY_GAMES_IMAGE", null);
+		Assert.DoesNotContain("Exception", Log(() => { Program.Press("MainGui", "Login2", null); Frames(2); }));
+		Assert.True(loader.Connected_Bool);
+		Assert.Equal("Bob", Shown("PlayerName"));
+		Program.Press("MainGui", "SignOut", null);
+		Environment.SetEnvironmentVariable("PLAY_GAMES_IMAGE", new Uri(png).AbsoluteUri);
+
 		Environment.SetEnvironmentVariable("PLAY_GAMES_USER", "Alice");
 		Program.Press("MainGui", "Login2", null);
 		Frames(2);
@@ -77,6 +86,14 @@ public class OnlineTests : World
 		Assert.Equal(1, Pref("CgkI7Pey7-IDEAIQEw"));
 		Assert.Contains("CgkI7Pey7-IDEAIQEw 100%", Log(() => Program.Press("MainGui", "ShowAchivements", null)));
 		Assert.Contains("CgkI7Pey7-IDEAIQBA 60000", Log(() => Program.Press("MainGui", "ShowLeaderBoard", null)));
+
+		// Every high score at its top threshold: all 24 count, so the all-achievements award comes too.
+		string[] tops = { "HighscoreTrashCanChallange", "4000", "HighscoreSignChallange", "4000", "HighscoreBarelChallange", "6000", "HighscoreWheels", "10001",
+			"HighscoreTimeAttack", "250000", "TargetScoreStage", "75", "FinishedTargetMode", "1", "HighscoreArcade", "200000", "HighscoreExpert", "100000" };
+		for (int i = 0; i < tops.Length; i += 2) ObscuredPrefs.SetInt(tops[i], int.Parse(tops[i + 1]));
+		Menu();
+		Assert.Equal(24, Pref("AllAchievements"));
+		Assert.Equal(1, Pref("CgkI7Pey7-IDEAIQHw"));
 	}
 
 	[Fact]
@@ -140,6 +157,10 @@ public class OnlineTests : World
 	[Fact]
 	public void ProgressIsPostedUpdatedAndReadBackAfterAReinstall()
 	{
+		// A first start whose registration fails registers at the next start.
+		Environment.SetEnvironmentVariable("GAME_SERVER", null);
+		Menu();
+		Assert.Equal(0, Pref("FirstTimeUpload"));
 		using (Server("dev1"))
 		{
 			ObscuredPrefs.SetInt("Gold", 500);

@@ -69,7 +69,7 @@ namespace GooglePlayGames
 				string name = Environment.GetEnvironmentVariable("PLAY_GAMES_USER");
 				imageUrl = Environment.GetEnvironmentVariable("PLAY_GAMES_IMAGE") ?? string.Empty;
 				if (!string.IsNullOrEmpty(name))
-					user.SignIn(name);
+					user.SignIn(name, imageUrl);
 			}
 			callback(user.authenticated);
 		}
@@ -146,11 +146,11 @@ namespace GooglePlayGames
 
 		public void Authenticate(Action<bool> callback) { platform.Authenticate(callback, false); }
 
-		internal void SignIn(string name)
+		internal void SignIn(string name, string imageUrl)
 		{
 			userName = id = name;
-			// A blank picture of avatar size.
-			image = new Texture2D(96, 96);
+			// A blank picture of avatar size; none for a player without a picture address, as before a picture has loaded.
+			image = imageUrl == string.Empty ? null : new Texture2D(96, 96);
 			authenticated = true;
 		}
 
