@@ -83,8 +83,11 @@ public class PlayerSelection : MonoBehaviour {
 		} else {
 			int GetPlayerInt = ObscuredPrefs.GetInt("YourPlayer");
 			for (int t = 0; t < Cloth_Material.Length; t++) {
+				if (GetPlayerInt <= 1) {
 					Cloth_Material[GetPlayerInt].color = Color.white;
+				}
 			}
+			NewPlayer_Int = GetPlayerInt;
 		}
 		if (TotalStatsGO != null) {
 			TotalStatsGO.GetComponent<TotalStatsWindow>().CalcIt();
