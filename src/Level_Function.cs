@@ -28,7 +28,7 @@ public class Level_Function : MonoBehaviour {
 		for (int i = 0; i < LevelEXP.Count; i++) {
 			MyExp -= (int)LevelEXP[i];
 			if (MyExp > 0) {
-				smallest = i;
+				smallest = i + 1;
 			}
 		}
 		

@@ -54,8 +54,8 @@ public class MenuTests : World
 		Menu("Gold", 12500, "Experience", 12500, "HighscoreTimeAttack", 300, "HighscoreTargetMode", 450, "HighscoreTrashCanChallange", 20);
 		Assert.Equal("12.500", Text("Gold"));
 		Assert.Equal("12.500", Text("Experience"));
-		Assert.Equal("5", Text("Level"));
-		Assert.Equal(5, PlayerPrefs.GetInt("MyLevel"));
+		Assert.Equal("6", Text("Level"));
+		Assert.Equal(6, PlayerPrefs.GetInt("MyLevel"));
 		Assert.Equal(new[] { "300", "450", "0", "0", "20" }, new[] { "TimeAttack", "TargetScore", "Arcade", "Expert", "TrashCan" }.Select(m => Text(m + "HighScore")));
 	}
 
