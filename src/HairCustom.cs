@@ -28,8 +28,8 @@ public class HairCustom : MonoBehaviour {
     public List<GameObject> AvaibleHairsList = new List<GameObject>();
 
     /// <summary>
-    /// HairCounter indexes HairsList in Start and AvaibleHairsList in the swap methods, and its
-    /// entry 0 is never shown or tinted. ColorSwitchInt stays within 1 to 14 once the colour
+    /// HairCounter indexes AvaibleHairsList, as saved under HairStyle, and its entry 0 is never
+    /// shown or tinted. ColorSwitchInt stays within 1 to 14 once the colour
     /// buttons have stepped it.
     /// </summary>
     public int HairCounter, ColorSwitchInt;
@@ -50,7 +50,7 @@ public class HairCustom : MonoBehaviour {
         HairCounter = ObscuredPrefs.GetInt("HairStyle");
 
         if (HairCounter != 0) {
-            HairsList[HairCounter].SetActive(true);
+            AvaibleHairsList[HairCounter].SetActive(true);
         }
 
         ColorSwitchInt = ObscuredPrefs.GetInt("HairColor");
@@ -59,7 +59,7 @@ public class HairCustom : MonoBehaviour {
         // the same colour as 1.
         ColorSwitchFunc();
         if (HairCounter != 0) {
-            HairsList[ObscuredPrefs.GetInt("HairStyle")].GetComponent<Renderer>().materials[0].SetColor("_Color", HairColorSetup);
+            AvaibleHairsList[ObscuredPrefs.GetInt("HairStyle")].GetComponent<Renderer>().materials[0].SetColor("_Color", HairColorSetup);
         }
     }
 
