@@ -129,6 +129,7 @@ public class MenuTests : World
 		for (int i = 4; i < 20; i++) Press("BuyBall", "BuyBall");
 		Assert.True(Shown("YouGotAllBalls") && !Shown("BallDisplay"));
 		Assert.Equal("813.000", Text("Gold"));
+		Assert.Equal("2500", Text("ClothPrice"));
 		Press("BuyCloth", "SwipeRight");
 		Assert.Equal("3000", Text("ClothPrice"));
 		Press("BuyCloth", "BuyClothFunc");
