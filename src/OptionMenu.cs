@@ -54,7 +54,7 @@ public class OptionMenu : MonoBehaviour {
 			ObscuredPrefs.SetInt("QualitySettings", 1);
 		} else {
 			FPS_Text.text = "HIGH QUALITY";
-			QualitySettings.masterTextureLimit = 2;
+			QualitySettings.masterTextureLimit = 0;
 			ObscuredPrefs.SetInt("QualitySettings", 2);
 		}
 	}

@@ -221,5 +221,10 @@ public class Level1Tests : World
 		Program.Press("Options", "EndOption", null);
 		Straight();
 		Assert.Equal("50", Shown("ScoreText"));
+		Program.Press("Options", "FPS", null);
+		Assert.Equal(1, QualitySettings.masterTextureLimit);
+		Program.Press("Options", "FPS", null);
+		Assert.Equal("HIGH QUALITY", Shown("FPSText"));
+		Assert.Equal(0, QualitySettings.masterTextureLimit);
 	}
 }
