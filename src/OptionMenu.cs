@@ -25,6 +25,7 @@ public class OptionMenu : MonoBehaviour {
 
 	void Start () {
 		int GetShadowsInt = ObscuredPrefs.GetInt("Shadows");
+		ShadowsInt = GetShadowsInt;
 		if (GetShadowsInt % 2 == 0) {
 			Shadow_Text.text = "SHADOW OFF";
 			QualitySettings.shadowDistance = 0;
