@@ -25,6 +25,7 @@ public class OptionMenu : MonoBehaviour {
 
 	void Start () {
 		int GetShadowsInt = ObscuredPrefs.GetInt("Shadows");
+		ShadowsInt = GetShadowsInt;
 		if (GetShadowsInt % 2 == 0) {
 			Shadow_Text.text = "SHADOW OFF";
 			QualitySettings.shadowDistance = 0;
@@ -54,7 +55,7 @@ public class OptionMenu : MonoBehaviour {
 			ObscuredPrefs.SetInt("QualitySettings", 1);
 		} else {
 			FPS_Text.text = "HIGH QUALITY";
-			QualitySettings.masterTextureLimit = 2;
+			QualitySettings.masterTextureLimit = 0;
 			ObscuredPrefs.SetInt("QualitySettings", 2);
 		}
 	}
