@@ -128,7 +128,7 @@ public class MultiPlayer_winBoard : MonoBehaviour {
 			GoldText.text = ((int)Gold).ToString ();
 			
 			int getGold = ObscuredPrefs.GetInt ("Gold");
-			getGold += (int)Gold;
+			getGold += (int)(Gold*0.9f);
 			ObscuredPrefs.SetInt("Gold", getGold);
 
 		}

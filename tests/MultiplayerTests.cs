@@ -81,7 +81,7 @@ public class MultiplayerTests : World
 		Engine.Run(60);
 		Assert.Equal(Shown("P1TotalPoints"), Shown("P2TotalPoints"));
 		Assert.Equal("50", Shown("WinGoldText"));
-		Assert.Equal(305, ObscuredPrefs.GetInt("Gold")); // a draw: 90% of the fee taken, the fee given back
+		Assert.Equal(300, ObscuredPrefs.GetInt("Gold")); // a draw: the 90% of the fee taken is given back
 		File.Delete(png);
 	}
 
