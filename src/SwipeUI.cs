@@ -16,8 +16,8 @@ public class SwipeUI : MonoBehaviour {
 	public Vector2 direction;
 	public bool directionChosen;
 	/// <summary>
-	/// Set when a touch ends. It is cleared only after a swipe with movement has been judged, or
-	/// when a match starts.
+	/// Set when a touch ends. It is cleared when a touch begins, after a swipe with movement has
+	/// been judged, or when a match starts.
 	/// </summary>
 	bool EndBool;
 
@@ -95,6 +95,7 @@ public class SwipeUI : MonoBehaviour {
 			case TouchPhase.Began:
 				startPos = touch.position;
 					directionChosen = false;
+					EndBool = false;
 			break;
 				
 				case TouchPhase.Moved:
@@ -154,12 +155,12 @@ public class SwipeUI : MonoBehaviour {
 						           
 
 						if(SwipeCounter == 1){
-							UIAnim.Play ("Swipe2_3");
+							UIAnim.Play ("Swipe1_2");
 							MultiPlayerGO.GetComponent<MultiPlayer_Modes>().Game_Mode_Right();
 
 					}
 						if(SwipeCounter == 2){
-							UIAnim.Play ("Swipe1_2");
+							UIAnim.Play ("Swipe2_3");
 							MultiPlayerGO.GetComponent<MultiPlayer_Modes>().Game_Mode_Right();
 
 						}

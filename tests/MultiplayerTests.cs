@@ -58,8 +58,10 @@ public class MultiplayerTests : World
 		string png = Picture();
 		StartScript game = Level2("Alice", 300);
 		GameObject.Find("MyFlag").GetComponent<CountryDetection1>().countryCode = "DE";
+		Program.Swipe(600, 1200, 100, 1200, true); // in the top band: ignored, and the next swipe counts once
 		Program.Swipe(600, 640, 100, 640, true);
 		Assert.Equal(50, ObscuredPrefs.GetInt("EntyFee"));
+		Assert.Equal("Swipe1_2", GameObject.Find("ModePanels").GetComponent<Animator>().state);
 		Program.Press("MultiplayerGameModes", "StartMultiPlayer", "50");
 		Assert.True(Active("SearchingWorld") && !Active("MultiplayerGameModes"));
 		Engine.Run(8);
