@@ -426,9 +426,9 @@ public class Matchmaker : MonoBehaviour
 			VarsList.Add (BallBytes [0]);
 			VarsList.Add (TattooBytes [0]);
 			VarsList.Add (SkinBytes [0]);
-			VarsList.Add (TargetBytes [0]);
-			VarsList.Add (TotalShootsBytes [0]);
-			VarsList.Add (TotalHitsBytes [0]);
+			VarsList.AddRange (TargetBytes);
+			VarsList.AddRange (TotalShootsBytes);
+			VarsList.AddRange (TotalHitsBytes);
 			VarsList.Add (MultiMultiPlayerBytes [0]);
 			VarsList.Add (MultiMultiCounterBytes [0]);
 			VarsList.Add (MyLevelBytes [0]);
@@ -502,9 +502,9 @@ public class Matchmaker : MonoBehaviour
 			VarsList.Add (BallBytes [0]);
 			VarsList.Add (TattooBytes [0]);
 			VarsList.Add (SkinBytes [0]);
-			VarsList.Add (TargetBytes [0]);
-			VarsList.Add (TotalShootsBytes [0]);
-			VarsList.Add (TotalHitsBytes [0]);
+			VarsList.AddRange (TargetBytes);
+			VarsList.AddRange (TotalShootsBytes);
+			VarsList.AddRange (TotalHitsBytes);
 			VarsList.Add (MultiMultiPlayerBytes [0]);
 			VarsList.Add (MultiMultiCounterBytes [0]);
 			VarsList.Add (MyLevelBytes [0]);

@@ -139,7 +139,7 @@ public class MultiplayerController : RealTimeMultiplayerListener {
 		DoneBool = true;
 		//Avatar information
 		SendingCounter ++;
-		if (SendingCounter >= 4 && data != null && data.Length >= 15) {
+		if (SendingCounter >= 4 && data != null && data.Length >= 24) {
 
 
 			CharacterInt = data [0];
@@ -176,23 +176,23 @@ public class MultiplayerController : RealTimeMultiplayerListener {
 			}
 			
 			//Current Score
-			Target123 = data [8];
+			Target123 = System.BitConverter.ToInt32 (data, 8);
 			
 			//Shots
-			TotalShoots = data [9];
+			TotalShoots = System.BitConverter.ToInt32 (data, 12);
 			
 			//HitShots
-			TotalHits = data [10];
+			TotalHits = System.BitConverter.ToInt32 (data, 16);
 			
 			//Multiplier
-			Multiplier = data [11];
+			Multiplier = data [20];
 			//MultiplierCounter
-			MultiplierCounter = data [12];
+			MultiplierCounter = data [21];
 			
 			//Level
-			Player2Level = data [13];
+			Player2Level = data [22];
 			
-			RematchInt = data [14];
+			RematchInt = data [23];
 		}
 		if (SendingCounter == 3) {
 			ContryCode = Encoding.UTF8.GetString (data);

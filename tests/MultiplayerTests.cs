@@ -80,8 +80,10 @@ public class MultiplayerTests : World
 		Hit(game);
 		Assert.NotEqual("0", Shown("ScoreText"));
 		Assert.Equal(Shown("ScoreText"), Shown("Player2Score"));
+		game.TotalShootsStarted = game.TotalShootsHitted = 300; // a long match: counts past 255 arrive whole
 		Engine.Run(60);
 		Assert.Equal(Shown("P1TotalPoints"), Shown("P2TotalPoints"));
+		Assert.Equal(new[] { "300", "300" }, new[] { Shown("P2TotalShots"), Shown("P2TotalHits") });
 		Assert.Equal("50", Shown("WinGoldText"));
 		Assert.Equal(300, ObscuredPrefs.GetInt("Gold")); // a draw: the 90% of the fee taken is given back
 		File.Delete(png);
