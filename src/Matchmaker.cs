@@ -597,6 +597,7 @@ public class Matchmaker : MonoBehaviour
 			int EntyFeeint = ObscuredPrefs.GetInt ("EntyFee");
 
 			GoldInt -= EntyFeeint;
+			ObscuredPrefs.SetInt ("Gold", GoldInt);
 
 
 			WasPlaying = false;
@@ -626,6 +627,7 @@ public class Matchmaker : MonoBehaviour
 			int EntyFeeint = ObscuredPrefs.GetInt ("EntyFee");
 
 			GoldInt -= EntyFeeint;
+			ObscuredPrefs.SetInt ("Gold", GoldInt);
 
 
 			WasPlaying = false;
