@@ -162,6 +162,9 @@ public class MultiPlayer_Opponent : MonoBehaviour {
 			while (!once) {
 				WWW www = new WWW (Avatar_URL);
 				yield return www;
+				if (www.error != null) {
+					yield break;
+				}
 				
 				User_Image_Player2 = www.texture;
 				
