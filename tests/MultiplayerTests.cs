@@ -58,8 +58,10 @@ public class MultiplayerTests : World
 		string png = Picture();
 		StartScript game = Level2("Alice", 300);
 		GameObject.Find("MyFlag").GetComponent<CountryDetection1>().countryCode = "DE";
+		Program.Swipe(600, 1200, 100, 1200, true); // in the top band: ignored, and the next swipe counts once
 		Program.Swipe(600, 640, 100, 640, true);
 		Assert.Equal(50, ObscuredPrefs.GetInt("EntyFee"));
+		Assert.Equal("Swipe1_2", GameObject.Find("ModePanels").GetComponent<Animator>().state);
 		Program.Press("MultiplayerGameModes", "StartMultiPlayer", "50");
 		Assert.True(Active("SearchingWorld") && !Active("MultiplayerGameModes"));
 		Engine.Run(8);
@@ -78,10 +80,12 @@ public class MultiplayerTests : World
 		Hit(game);
 		Assert.NotEqual("0", Shown("ScoreText"));
 		Assert.Equal(Shown("ScoreText"), Shown("Player2Score"));
+		game.TotalShootsStarted = game.TotalShootsHitted = 300; // a long match: counts past 255 arrive whole
 		Engine.Run(60);
 		Assert.Equal(Shown("P1TotalPoints"), Shown("P2TotalPoints"));
+		Assert.Equal(new[] { "300", "300" }, new[] { Shown("P2TotalShots"), Shown("P2TotalHits") });
 		Assert.Equal("50", Shown("WinGoldText"));
-		Assert.Equal(305, ObscuredPrefs.GetInt("Gold")); // a draw: 90% of the fee taken, the fee given back
+		Assert.Equal(300, ObscuredPrefs.GetInt("Gold")); // a draw: the 90% of the fee taken is given back
 		File.Delete(png);
 	}
 
