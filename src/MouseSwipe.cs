@@ -408,7 +408,7 @@ public class MouseSwipe : MonoBehaviour
 
 
 
-					GetComponent<ShootScript> ().Shoot (AllTargets [smallestInt]);
+					GetComponent<ShootScript> ().Shoot (TutorialBool ? TargetGO : AllTargets [smallestInt]);
 
 
 					GetComponent<ShootScript> ().startTimer = true;

@@ -13,7 +13,7 @@ public class RandomPositions : MonoBehaviour {
 
 	/// <summary>
 	/// Index of the entry that is currently shown. It wraps to 0 once it passes the last index of
-	/// SignSGroup, whatever the mode.
+	/// the mode's list (SignSGroup when the mode matches none).
 	/// </summary>
 	public Int32 RandomizeCounterInt;
 
@@ -71,16 +71,16 @@ public class RandomPositions : MonoBehaviour {
 	public void RandomizePositions2 () {
 
 
-		// The counter advances before the mode is checked, so it moves even when GameMode matches
-		// no list. Example: with three signs, 2 becomes 3 and wraps to 0.
+		// The counter advances before the mode's list is shown, so it moves even when GameMode matches
+		// no list. Example: with three entries in the mode's list, 2 becomes 3 and wraps to 0.
 		RandomizeCounterInt++;
+		Int32 GameModeINT = ObscuredPrefs.GetInt ("GameMode");
 
-		if (RandomizeCounterInt > SignSGroup.Count - 1) {
+		if (RandomizeCounterInt > (GameModeINT == 5 ? TrashGrous : GameModeINT == 7 ? BarelGroup : GameModeINT == 8 ? WheelGroup : SignSGroup).Count - 1) {
 		
 			RandomizeCounterInt = 0;
 		
 		}
-		Int32 GameModeINT = ObscuredPrefs.GetInt ("GameMode");
 
 		if (GameModeINT == 5) {
 

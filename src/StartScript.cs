@@ -271,7 +271,7 @@ public class StartScript : MonoBehaviour
                             Destroy(AllLocationGO[5]);
                             Destroy(AllLocationGO[7]);
                         }
-                        if (TargetStageInt >= 80)
+                        if (TargetStageInt >= 80 || (TargetStageInt >= 40 && TargetStageInt < 50))
                         {
                             AllLocationGO[7].SetActive(true);
                             Destroy(AllLocationGO[1]);
@@ -604,7 +604,7 @@ public class StartScript : MonoBehaviour
 
     public void ReCalcLocationTargets()
     {
-        for (int i = 0; i < HitBOXP2.Count; i++)
+        for (int i = 0; i < HitBOX.Count; i++)
         {
             HitBOX[i].SetActive(false);
         }
@@ -1079,6 +1079,7 @@ public class StartScript : MonoBehaviour
         int BonusPoints = 25 * 3 * MultiPlayer;
         ExtraEarnedPointsGO.GetComponent<Text>().text = "+" + BonusPoints.ToString();
         ExtraEarnedPointsGO.GetComponent<SendPointsBack>().Points = BonusPoints;
+        ScoreInt += BonusPoints;
         ExtraEarnedPointsGO.GetComponent<Animator>().Play("ExtraPointsEarned");
 
     }
@@ -1131,7 +1132,7 @@ public class StartScript : MonoBehaviour
                     TargetScoreEnd_Banner_Score_Text.text = ScoreInt.ToString();
 
                     //TargetMode
-                    float PrecisionFloat = (float)TotalShootsStarted / (float)TotalShootsHitted;
+                    float PrecisionFloat = (float)TotalShootsHitted / (float)TotalShootsStarted;
                     PrecisionFloat = PrecisionFloat * 100;
                     int ExperienceInt = (int)(((TotalShootsHitted * 50 * PrecisionFloat) + (ScoreInt / 10)) / 100);
                     int ObscureExperience = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("Experience");

@@ -68,7 +68,7 @@ public class Trajectory : MonoBehaviour {
 
 	public void ShootBall(){
 		Debug.Log("Shoot");
-		gameObject.transform.eulerAngles = new Vector3(ShootAngle,0 , 0);
+		gameObject.transform.eulerAngles = new Vector3(-ShootAngle * Mathf.Rad2Deg,0 , 0);
 		gameObject.GetComponent<Rigidbody>().velocity = transform.TransformDirection(Vector3.forward * speed);
 		
 	}

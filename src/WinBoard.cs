@@ -85,7 +85,7 @@ public void Quit()
         // Experience is hits × 75 × hit percentage / 100, cut to a whole number. For example, 8
         // hits from 10 shots is 80 percent, giving 8 × 75 × 80 / 100 = 480. This is added to the
         // saved total before anything is shown.
-        float PercantageF = (float) HitShotsInt / (float) TotalShotsInt;
+        float PercantageF = TotalShotsInt > 0 ? (float) HitShotsInt / (float) TotalShotsInt : 0f;
         PercantageF =  PercantageF * 100;
         int ExperienceInt = (int)((HitShotsInt * 75) * PercantageF * 1 /100);
         int GetCurrentExperience = ObscuredPrefs.GetInt("Experience");

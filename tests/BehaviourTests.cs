@@ -32,7 +32,8 @@ public class BehaviourTests : World
 		Rigidbody shot = GameObject.Find("Trajectory").GetComponent<Rigidbody>();
 		Key("1");
 		Assert.Equal(20, shot.velocity.magnitude, 3);
-		Assert.True(shot.velocity.z > 19.9f);
+		Assert.Equal(17.55f, shot.velocity.z, 2); // up at the previewed 0.5 rad
+		Assert.Equal(9.59f, shot.velocity.y, 2);
 		Key("2");
 		Assert.Equal("Trick", GameObject.Find("VisualBall").GetComponent<Animator>().state);
 		Assert.Equal("mixamo.com 0", GameObject.Find("Player0").GetComponent<Animator>().state);

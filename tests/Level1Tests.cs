@@ -70,6 +70,11 @@ public class Level1Tests : World
 		Wide();
 		Assert.Equal("50", Shown("ScoreText"));
 		Assert.Equal("9", Shown("TimerText")); // a miss costs a ball
+		game.ExtraScoreFunc();
+		Engine.Run(1);
+		Assert.Equal("125", Shown("ScoreText")); // the bonus popup's 75 counts
+		game.ReCalcLocationTargets(); // after a hit took its station out of the lists
+		Assert.Equal(game.SpawnPoints[4].transform.position, game.TargetCubesGO.transform.position);
 	}
 
 	[Fact]
@@ -93,12 +98,15 @@ public class Level1Tests : World
 	public void WheelChallengeAddsTimeAndMovesTheWheelsEveryThirdHit()
 	{
 		StartScript game = Play(8);
+		Object.FindObjectOfType<RandomPositions>().WheelGroup.RemoveAt(2); // fewer wheels than signs
 		Hit(game);
 		Hit(game);
 		float before = game.Timer;
 		Hit(game);
 		Assert.True(game.Timer > before);
 		Assert.True(Active("Wheel1") && !Active("Wheel0"));
+		for (int i = 0; i < 3; i++) Hit(game);
+		Assert.True(Active("Wheel0") && !Active("Wheel1"));
 	}
 
 	[Fact]
@@ -139,6 +147,7 @@ public class Level1Tests : World
 		NoThanks("DontGotExtraTime");
 		Assert.False(Active("AskExtraTime"));
 		Assert.Equal("0", Shown("TotalPoints"));
+		Assert.Equal("0", Shown("Percentage")); // no shots: 0 percent
 		Straight();
 		Assert.Equal("0", Shown("ScoreText")); // no shots after the board
 	}
@@ -151,10 +160,12 @@ public class Level1Tests : World
 		Play(2);
 		Assert.Equal("1250", Shown("IntroNextText"));
 		Assert.Equal("16400", Shown("ScoreText"));
+		Wide();
 		Straight();
 		Engine.Run(25);
 		NoThanks("DontGotExtraTime");
 		Assert.Equal("NEXT", Shown("RetryNextText"));
+		Assert.Equal(41, ObscuredPrefs.GetInt("Experience")); // 1 hit of 2 shots: (50 x 50% + 16450 / 10) / 100
 		Assert.Equal("10", Shown("BannerGoldText"));
 		Assert.Equal("0", Shown("GoldAnimationText")); // its clip's AddGold shows OldGoldTotal + GoldToAdd
 		Assert.Equal(10, ObscuredPrefs.GetInt("Gold"));
@@ -176,8 +187,11 @@ public class Level1Tests : World
 	[Fact]
 	public void StageSixtyPlaysAtNightInTheRain()
 	{
-		ObscuredPrefs.SetInt("TargetScoreStage", 60);
+		ObscuredPrefs.SetInt("TargetScoreStage", 40);
 		ObscuredPrefs.SetInt("GameMode", 2);
+		Engine.LoadScene("Level1");
+		Assert.True(Active("Bathroom")); // stages 40 to 49 play in the bathroom, as 80 and up do
+		ObscuredPrefs.SetInt("TargetScoreStage", 60);
 		Engine.LoadScene("Level1");
 		Frames(2);
 		Assert.True(Active("Rain") && Active("SunsetLight0") && !Active("DayLight0"));
