@@ -14,7 +14,7 @@ public class FansRandomAnim : MonoBehaviour
 	{
 		FanAnimC = this.GetComponent<Animator>();
 		
-		RandomAnimtation = Random.Range(1,6);
+		RandomAnimtation = Random.Range(1,7);
 		
 		if(RandomAnimtation == 1)
 		{
@@ -98,7 +98,7 @@ public class FansRandomAnim : MonoBehaviour
 		
 		if(StartBool)
 		{
-			RandomAnimtation = Random.Range(1,4);
+			RandomAnimtation = Random.Range(1,5);
 			
 			if(RandomAnimtation == 1)
 			{

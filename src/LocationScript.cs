@@ -234,7 +234,7 @@ public class LocationScript : MonoBehaviour {
 			DustGO.SetActive(true);
 		}else {
 			
-			if (LocationInt != 2) {
+			if (LocationInt != 5) {
 				Destroy (DustGO);
 			}
 			

@@ -128,6 +128,9 @@ public class MouseSwipe : MonoBehaviour
 		{
 
 
+			if (PressedBool) {
+				Timer += Time.deltaTime;
+			}
 			Swipe ();
 
 
@@ -280,6 +283,7 @@ public class MouseSwipe : MonoBehaviour
 			if (Input.GetMouseButtonDown (0)) {
 
 				PressedBool = true;
+				Timer = 0;
 
 
 				//Stuff for first vector to move the ball scene
@@ -447,7 +451,7 @@ public class MouseSwipe : MonoBehaviour
 
 
 
-					NotMore = v2.x + v2.y;
+					NotMore = UnityEngine.Vector2.Distance (StartPoint, secondPressPos);
 					if (NotMore > 300) {
 						GetStartPoint = false;
 					}
