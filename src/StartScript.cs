@@ -15,7 +15,7 @@ public class StartScript : MonoBehaviour
     public int Avaible_Balls_Int;
     public GameObject[] AllLocationGO;
     public GameObject ExtraBallImage;
-    Vector3 DistanceZOfStart_Ball;
+    Vector3 StartPos_Ball;
     public int GameMode;
     public GameObject Dust_GO;
 
@@ -179,7 +179,7 @@ public class StartScript : MonoBehaviour
             {
                 Player = AllAvaibleChars[0];
             }
-            DistanceZOfStart_Ball = BallGO.transform.position;
+            StartPos_Ball = BallGO.transform.position;
             LocationInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LocationDesign");
 
 
@@ -523,7 +523,7 @@ public class StartScript : MonoBehaviour
         else
         {
             GameMode = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("GameMode");
-            DistanceZOfStart_Ball = BallGO.transform.position;
+            StartPos_Ball = BallGO.transform.position;
         }
     }
 
@@ -550,9 +550,9 @@ public class StartScript : MonoBehaviour
 
         // Sortierung der Liste nach Namen:
         FindTargets = GameObject.FindGameObjectsWithTag("Targets").OrderBy(go => go.name).ToArray();
-        foreach (var ShootScript in FindTargets)
+        foreach (var FoundTarget in FindTargets)
         {
-            TargetP2.Add(ShootScript);
+            TargetP2.Add(FoundTarget);
         }
         for (int i = 0; i < TargetP2.Count; i++)
         {
@@ -561,9 +561,9 @@ public class StartScript : MonoBehaviour
         }
         //SPawns
         FindSpawnPoints = GameObject.FindGameObjectsWithTag("Spawns").OrderBy(go => go.name).ToArray();
-        foreach (var ShootScript in FindSpawnPoints)
+        foreach (var FoundSpawnPoint in FindSpawnPoints)
         {
-            SpawnP2.Add(ShootScript);
+            SpawnP2.Add(FoundSpawnPoint);
         }
         for (int i = 0; i < SpawnP2.Count; i++)
         {
@@ -573,9 +573,9 @@ public class StartScript : MonoBehaviour
         // HITbox
 
         FindHitBoxes = GameObject.FindGameObjectsWithTag("ExtraPoints").OrderBy(go => go.name).ToArray();
-        foreach (var ShootScript in FindHitBoxes)
+        foreach (var FoundHitBox in FindHitBoxes)
         {
-            HitBOXP2.Add(ShootScript);
+            HitBOXP2.Add(FoundHitBox);
         }
         for (int i = 0; i < HitBOXP2.Count; i++)
         {
@@ -732,8 +732,8 @@ public class StartScript : MonoBehaviour
                 if (Shoots_Started % 3 == 0 && ShootsHitted % 3 == 0 && Shoots_Started != 0 && ShootsHitted != 0)
                 {
                     //NgetAdd Points from Bonus
-                    int MultiplierInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("BallExtraTime");
-                    if (MultiplierInt == 1)
+                    int ExtraTimeInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("BallExtraTime");
+                    if (ExtraTimeInt == 1)
                     {
                         Timer += 1;
                     }
@@ -857,7 +857,7 @@ public class StartScript : MonoBehaviour
             if (GameMode <= 4)
             {
 
-                //f??gt zur??ck
+                //fügt zurück
                 if (RemovedSpawnPoints.Count > 2)
                 {
                     SpawnPoints.Add(RemovedSpawnPoints[0]);
@@ -916,17 +916,17 @@ public class StartScript : MonoBehaviour
             float DistanceBetweenFloat;
             if (OldRandomGO != null)
             {
-                DistanceBetweenFloat = Vector3.Distance(DistanceZOfStart_Ball, OldRandomGO.transform.position);
+                DistanceBetweenFloat = Vector3.Distance(StartPos_Ball, OldRandomGO.transform.position);
             }
             else
             {
                 if (GameMode <= 4)
                 {
-                    DistanceBetweenFloat = Vector3.Distance(DistanceZOfStart_Ball, SpawnPoints[4].transform.position);
+                    DistanceBetweenFloat = Vector3.Distance(StartPos_Ball, SpawnPoints[4].transform.position);
                 }
                 else
                 {
-                    DistanceBetweenFloat = Vector3.Distance(DistanceZOfStart_Ball, SpawnPoints[0].transform.position);
+                    DistanceBetweenFloat = Vector3.Distance(StartPos_Ball, SpawnPoints[0].transform.position);
                 }
             }
 
@@ -1132,7 +1132,7 @@ public class StartScript : MonoBehaviour
                     TargetScoreEnd_Banner_Score_Text.text = ScoreInt.ToString();
 
                     //TargetMode
-                    float PrecisionFloat = (float)TotalShootsHitted / (float)TotalShootsStarted;
+                    float PrecisionFloat = (float)TotalShootsHitted / TotalShootsStarted;
                     PrecisionFloat = PrecisionFloat * 100;
                     int ExperienceInt = (int)(((TotalShootsHitted * 50 * PrecisionFloat) + (ScoreInt / 10)) / 100);
                     int ObscureExperience = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("Experience");
