@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class HideAfterSomeTime : MonoBehaviour 
 {
-	float Timer = new float();
+	float Timer;
 			
 	void Update () 
 	{

@@ -15,8 +15,7 @@ public class Level_Function : MonoBehaviour {
 		
 		for (int i = 0; i < 120 ; i++) {
 			if (i != 0) {
-				float myOtherEXP = LevelEXP[i-1];
-				float CurrentEXP = myOtherEXP * 1.05f;
+				float CurrentEXP = LevelEXP[i-1] * 1.05f;
 				LevelEXP.Add (CurrentEXP);
 			}else {
 				LevelEXP.Add (LevelStartEXP);

@@ -100,19 +100,17 @@ public class MultiPlayer_Opponent : MonoBehaviour {
 			}
 			
 			//Glases
-			int Int4 = GlassesInt;
 			
 			//if Bool true
 			//Have Glassess activated
 			//else disable Glasses Gameobject
-			if(Int4 == 0){
+			if(GlassesInt == 0){
 				GlassesGO.SetActive(false);
 			}
 			else{
 				GlassesGO.SetActive(true);
 			}
-			string Int3AsSring = ""+ Int4;
-			Texture Glassestes = Resources.Load("Glasses/Glasses"+ Int3AsSring)  as Texture;
+			Texture Glassestes = Resources.Load("Glasses/Glasses"+ GlassesInt)  as Texture;
 			GlasseMesh.GetComponent<Renderer>().materials[0].SetTexture ("_MainTex", Glassestes);
 			
 			//Ball

@@ -8,7 +8,7 @@ public class MyFBLogin : MonoBehaviour {
 	private const string FACEBOOK_URL = "https://www.facebook.com/ExampleStudio/";
 	public GameObject LikeBtn;
 	public GameObject GlobalGoldGO;
-	string FBLinkString = "https://www.facebook.com/ExampleStudio/";
+	string FBLinkString = FACEBOOK_URL;
 	
 	void Awake(){
 		if(ObscuredPrefs.GetInt("FBlike") != 0){
@@ -50,8 +50,7 @@ public class MyFBLogin : MonoBehaviour {
 	}
 
 	void GetGold(){
-		int INT = -75;
-		GlobalGoldGO.GetComponent<GlobalGoldScript> ().CalcGold (INT);
+		GlobalGoldGO.GetComponent<GlobalGoldScript> ().CalcGold (-75);
 
 	}
 }

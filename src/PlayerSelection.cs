@@ -191,8 +191,7 @@ public class PlayerSelection : MonoBehaviour {
 		PlayerMesh.GetComponent<Renderer>().materials[1].SetTexture("_MainTex", NewClothTexture);
 
 		GameObject ClothItemGO2 = Resources.Load("Cloth/Item" + ObscuredPrefs.GetInt("Cloth").ToString(string.Empty)) as GameObject;
-		float AccuracyItem = ClothItemGO2.GetComponent<ClothScript>().Accuracy;
-		ObscuredPrefs.SetInt("ClothBoost", (int)AccuracyItem);
+		ObscuredPrefs.SetInt("ClothBoost", ClothItemGO2.GetComponent<ClothScript>().Accuracy);
 
 		HairCounter = ObscuredPrefs.GetInt("HairStyle");
 		if (HairCounter != 0) {

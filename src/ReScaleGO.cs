@@ -14,8 +14,8 @@ public class ReScaleGO : MonoBehaviour {
 		float originalWidth = 720f;  // your original width
 		float originalHeight = 1280f; // your original height
 		
-		float ResWidth = (float)Camera.main.pixelWidth;
-		float ResHeight = (float)Camera.main.pixelHeight;
+		float ResWidth = Camera.main.pixelWidth;
+		float ResHeight = Camera.main.pixelHeight;
 
 		float ResRatio = ResWidth / ResHeight;
 

@@ -19,7 +19,7 @@ public class loadingScreen : MonoBehaviour {
 
        if(NoCanvasChange == false)
        {
-          CanvasGO.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceCamera;   
+          CanvasGO.renderMode = RenderMode.ScreenSpaceCamera;   
        }
 
        StartCoroutine(ArrowsLoading());

@@ -14,14 +14,12 @@ public class reziseSceene : MonoBehaviour {
 
     void Awake () {
 
-        float tempF = SetUpX / Camera.main.pixelWidth;
-        float TempWith = (float) Camera.main.pixelWidth / (float) Camera.main.pixelHeight;
-        float TempWith2 = SetUpX / Camera.main.pixelHeight;
+        float ResRatio = (float) Camera.main.pixelWidth / (float) Camera.main.pixelHeight;
 
-        float TempF = SetUpX / SetUpY;
-        TempWith = TempF / TempWith;
+        float ratio = SetUpX / SetUpY;
+        ResRatio = ratio / ResRatio;
 
-        Camera.main.orthographicSize = Camera.main.orthographicSize * TempWith;
+        Camera.main.orthographicSize = Camera.main.orthographicSize * ResRatio;
     }
 	
 	// Update is called once per frame
