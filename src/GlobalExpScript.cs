@@ -8,61 +8,61 @@ using CodeStage.AntiCheat.ObscuredTypes;
 
 public class GlobalExpScript : MonoBehaviour {
 
-    private string GoldString;
+    private string ExperienceString;
     private int StringINt;
-    private string showGold;
+    private string showExperience;
 
 
 
     void Start()
     {
-        int Gold = ObscuredPrefs.GetInt("Experience");
-        GoldString = Gold.ToString();
-        StringINt = GoldString.Length;
+        int Experience = ObscuredPrefs.GetInt("Experience");
+        ExperienceString = Experience.ToString();
+        StringINt = ExperienceString.Length;
         
         // Copies the digits one by one and appends a dot after the digit that ends each leading
         // group, which depends on the digit count. Only lengths 4 to 8 get dots, so 999 and
         // 123456789 show unchanged.
-        for (int i = 0; i < GoldString.Length; i++)
+        for (int i = 0; i < ExperienceString.Length; i++)
         {
-            // showGold starts as null, which C# treats as empty in concatenation.
-            showGold = showGold + GoldString[i];
+            // showExperience starts as null, which C# treats as empty in concatenation.
+            showExperience = showExperience + ExperienceString[i];
             if (StringINt == 4 && i == 0)
             {
-                showGold = showGold + ".";
+                showExperience = showExperience + ".";
             }
             if (StringINt == 5 && i == 1)
             {
-                showGold = showGold + ".";
+                showExperience = showExperience + ".";
             }
             if (StringINt == 6 && i == 2)
             {
-                showGold = showGold + ".";
+                showExperience = showExperience + ".";
             }
             if (StringINt == 7)
             {
                 if (i == 0)
                 {
-                    showGold = showGold + ".";
+                    showExperience = showExperience + ".";
                 }
                 if (i == 3)
                 {
-                    showGold = showGold + ".";
+                    showExperience = showExperience + ".";
                 }
             }
             if (StringINt == 8)
             {
                 if (i == 1)
                 {
-                    showGold = showGold + ".";
+                    showExperience = showExperience + ".";
                 }
                 if (i == 4)
                 {
-                    showGold = showGold + ".";
+                    showExperience = showExperience + ".";
                 }
             }
 
         }
-       GetComponent<Text>().text = showGold;
+       GetComponent<Text>().text = showExperience;
     }
 }

@@ -30,15 +30,15 @@ public class IngameGoOut : MonoBehaviour {
         // require a non-zero score. For example, in mode 4 with 120 stored, a score of 150 is
         // saved and 100 is not. Any other GameMode saves nothing but still loads the menu.
         if (GameMode == 1) {
-            int TATime = ObscuredPrefs.GetInt("HighscoreTimeAttack");
-            if (ScoreInt > TATime) {
+            int TimeAttackScore = ObscuredPrefs.GetInt("HighscoreTimeAttack");
+            if (ScoreInt > TimeAttackScore) {
                 ObscuredPrefs.SetInt("HighscoreTimeAttack", ScoreInt);
             }
         }
 
         if (GameMode == 2) {
-            int TargetTime = ObscuredPrefs.GetInt("HighscoreTargetMode");
-            if (ScoreInt > TargetTime) {
+            int TargetModeScore = ObscuredPrefs.GetInt("HighscoreTargetMode");
+            if (ScoreInt > TargetModeScore) {
                 ObscuredPrefs.SetInt("HighscoreTargetMode", ScoreInt);
             }
         }

@@ -106,8 +106,8 @@ public class ShootScript : MonoBehaviour
 		SlowMotionBool=true;
 		Ball.GetComponent<projectileTargeter>().targetPosition=TargetedGO.transform.position;
 		Ball_Distance=Vector3.Distance(Ball.transform.position,TargetedGO.transform.position);
-		float zzpower=GetComponent<MouseSwipe>().SwipeHeight*6f;
-		float PowerFloat=8f+zzpower+GetComponent<MouseSwipe>().SwipeSpeed*6f;
+		float HeightPower=GetComponent<MouseSwipe>().SwipeHeight*6f;
+		float PowerFloat=8f+HeightPower+GetComponent<MouseSwipe>().SwipeSpeed*6f;
 		if(PowerFloat<11){
 			PowerFloat=11f;
 		}

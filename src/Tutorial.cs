@@ -21,10 +21,10 @@ public class Tutorial : MonoBehaviour {
 	public void StartIt(){
 		this.gameObject.SetActive(true);
 		StageInt = 0;
-		StartCoroutine(myEnum());
+		StartCoroutine(CyclePages());
 	}
 
-	IEnumerator myEnum() {
+	IEnumerator CyclePages() {
 		for(int i = 0;i < Pictures.Length;i++){
 			Pictures[i].SetActive(false);
 			Texts[i].SetActive(false);
@@ -71,7 +71,7 @@ public class Tutorial : MonoBehaviour {
 		if(StageInt == 2){
 			StageInt = 0;
 			yield return new WaitForSeconds(3);
-			StartCoroutine(myEnum());
+			StartCoroutine(CyclePages());
 		}
 
 	}

@@ -54,10 +54,10 @@ public class WinBoard : MonoBehaviour {
 
         // The counter is saved across rounds, so the ad shows on the 6th, 12th, 18th and later
         // boards. CommercialGO must carry a CommercialOn component.
-        int Value = ObscuredPrefs.GetInt("CommercialCounter");
-        Value++;
-        ObscuredPrefs.SetInt("CommercialCounter",Value);
-        if(Value%6 ==0 && Value !=0)
+        int CommercialCounter = ObscuredPrefs.GetInt("CommercialCounter");
+        CommercialCounter++;
+        ObscuredPrefs.SetInt("CommercialCounter",CommercialCounter);
+        if(CommercialCounter%6 ==0 && CommercialCounter !=0)
         {
         CommercialGO.GetComponent<CommercialOn>().ShowFullscreen();
         }
@@ -85,7 +85,7 @@ public void Quit()
         // Experience is hits × 75 × hit percentage / 100, cut to a whole number. For example, 8
         // hits from 10 shots is 80 percent, giving 8 × 75 × 80 / 100 = 480. This is added to the
         // saved total before anything is shown.
-        float PercantageF = TotalShotsInt > 0 ? (float) HitShotsInt / (float) TotalShotsInt : 0f;
+        float PercantageF = TotalShotsInt > 0 ? (float) HitShotsInt / TotalShotsInt : 0f;
         PercantageF =  PercantageF * 100;
         int ExperienceInt = (int)((HitShotsInt * 75) * PercantageF * 1 /100);
         int GetCurrentExperience = ObscuredPrefs.GetInt("Experience");
