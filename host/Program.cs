@@ -16,33 +16,33 @@ public static class Program
 		string line;
 		while (!Application.Quitting && (line = Console.ReadLine()) != null)
 		{
-			string[] a = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-			if (a.Length == 0 || a[0].StartsWith("#")) continue;
+			string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0 || words[0].StartsWith("#")) continue;
 			Console.WriteLine("> " + line.Trim());
-			try { Run(a); }
+			try { Run(words); }
 			catch (Exception e) { Console.WriteLine("error: " + e.Message); }
 		}
 		Quit();
 	}
 
-	public static void Run(string[] a)
+	public static void Run(string[] words)
 	{
-		switch (a[0])
+		switch (words[0])
 		{
-			case "wait": Engine.Run(F(a[1])); break;
-			case "press": Press(a[1], a[2], a.Length > 3 ? string.Join(" ", a.Skip(3)) : null); break;
-			case "swipe": Swipe(F(a[1]), F(a[2]), F(a[3]), F(a[4]), false); break;
-			case "touch": Swipe(F(a[1]), F(a[2]), F(a[3]), F(a[4]), true); break;
-			case "key": Input.PressKey(a[1]); Engine.Frame(); break;
+			case "wait": Engine.Run(Number(words[1])); break;
+			case "press": Press(words[1], words[2], words.Length > 3 ? string.Join(" ", words.Skip(3)) : null); break;
+			case "swipe": Swipe(Number(words[1]), Number(words[2]), Number(words[3]), Number(words[4]), false); break;
+			case "touch": Swipe(Number(words[1]), Number(words[2]), Number(words[3]), Number(words[4]), true); break;
+			case "key": Input.PressKey(words[1]); Engine.Frame(); break;
 			case "show": Show(); break;
 			case "prefs": foreach (var kv in PlayerPrefs.All()) Console.WriteLine(kv.Key + " = " + kv.Value); break;
 			case "pause": Engine.Broadcast("OnApplicationPause", true); Engine.Broadcast("OnApplicationPause", false); break;
 			case "quit": Application.Quitting = true; break;
-			default: Console.WriteLine("unknown command: " + a[0]); break;
+			default: Console.WriteLine("unknown command: " + words[0]); break;
 		}
 	}
 
-	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
 	// Calls a public method on the named active object, as a UI button does.
 	public static void Press(string objectName, string method, string arg)

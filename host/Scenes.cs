@@ -18,7 +18,7 @@ public static partial class Scenes
 		Engine.Scenes["Training"] = () => { };
 	}
 
-	// A new object, optionally under a parent and at a position.
+	// A new object, optionally under a parent and switched off.
 	public static GameObject Make(string name, GameObject parent = null, bool active = true)
 	{
 		GameObject go = new GameObject(name);
